@@ -1,0 +1,13 @@
+using Entitas;
+
+namespace Ludo
+{
+    /// <summary>
+    /// Entitas component in the Ludo context, holding one integer.
+    /// </summary>
+    [Ludo]
+    public class LastTokenNumberComponent : IComponent
+    {
+        public int Value;
+    }
+}
