@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Entitas;
 using Entitas.CodeGeneration.Attributes;
-using ScriptableObjectArchitecture;
+using NetworkComponentIds = NetworkComponentsLookup;
 using UnityEngine;
 
 

@@ -1,6 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using Common;
+using Entitas;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
@@ -12,7 +13,7 @@ namespace Ludo
     /// One seat on the table. Link must run before GetId returns a value, and Start must run before
     /// SetPlayer because it fetches the CanvasGroup.
     /// </summary>
-    public class LudoPlayerViewHolder : MonoBehaviour, ILudoAnyResetGameListener, ILudoAnyGameOverListener, ILudoPlayerProfilePicListener, ILudoPlayerNameListener
+    public class LudoPlayerViewHolder : MonoBehaviour, ILudoAnyResetGameListener, ILudoAnyGameOverListener, ILudoPlayerProfilePicListener, ILudoPlayerNameListener, IView
     {
         public TextMeshProUGUI userName;
         public TextMeshProUGUI playerChips;

@@ -1,0 +1,6 @@
+public static class BubbleShooterExample
+{
+    public static void Run()
+    {
+    }
+}

@@ -1,0 +1,6 @@
+public static class CarRaceExample
+{
+    public static void Run()
+    {
+    }
+}

@@ -1,0 +1,6 @@
+public static class ColorCubeExample
+{
+    public static void Run()
+    {
+    }
+}

@@ -1,0 +1,6 @@
+public static class LudoExample
+{
+    public static void Run()
+    {
+    }
+}

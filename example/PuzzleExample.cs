@@ -1,0 +1,6 @@
+public static class PuzzleExample
+{
+    public static void Run()
+    {
+    }
+}

@@ -1,0 +1,6 @@
+public static class TapEmFastExample
+{
+    public static void Run()
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace Ludo
+{
+    public class DiceView : MonoBehaviour
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace ScoreGames
+{
+    public enum ButtonType
+    {
+        BackToLobby
+    }
+}

@@ -1,0 +1,7 @@
+public enum SoundType
+{
+    ButtonClick,
+    OwnTurn,
+    TimerAlert,
+    BeQuick
+}

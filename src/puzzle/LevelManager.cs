@@ -1,0 +1,8 @@
+namespace puzzle
+{
+    public class LevelManager : Singleton<LevelManager>
+    {
+        // Set by the gameplay (absent from this code).
+        public int Score;
+    }
+}

@@ -1,0 +1,7 @@
+namespace puzzle
+{
+    public class UIManager : Singleton<UIManager>
+    {
+        public ShowHidable MorePanel;
+    }
+}
