@@ -1,4 +1,5 @@
 using System;
+using Sfs2X.Server;
 using UnityEngine;
 using Xunit;
 
@@ -10,6 +11,9 @@ namespace Games.Tests
     /// <summary>Each test starts from an empty engine, fresh contexts and online mode.</summary>
     public abstract class GameTest : IDisposable
     {
+        /// <summary>The server stand-in a test started, stopped when it ends.</summary>
+        protected GameServer Server;
+
         protected GameTest()
         {
             PlayerLoop.Reset();
@@ -19,6 +23,7 @@ namespace Games.Tests
 
         public virtual void Dispose()
         {
+            Server?.Stop();
             PlayerLoop.Reset();
         }
     }
