@@ -141,8 +141,6 @@ public static class CarRaceExample
         s.Setting.volumeint = 10;
         s.OnOff = options.AddComponent<OnOffSound>();
         s.OnOff.audiomixer = s.Mixer;
-        s.OnOff.onMusic = Child(options, "MusicOn");
-        s.OnOff.offMusic = Child(options, "MusicOff");
         s.OnOff.onSFX = Child(options, "SfxOn");
         s.OnOff.offSFX = Child(options, "SfxOff");
         a.SoundToggle = s.SoundToggle = Add<Toggle>(options, "SoundToggle");
@@ -210,10 +208,8 @@ public static class CarRaceExample
         s.Ui.GameoverCanvas = s.GameOverCanvas;
 
         new GameObject("ScoreGamesController").AddComponent<ScoreGamesController>().refs =
-            new Refs { sounds = new List<Common.SoundClip>(), soundEffectAudioSource = s.PowerSound, noInternetPanel = s.NoInternet };
+            new Refs { sounds = new List<Common.SoundClip>(), noInternetPanel = s.NoInternet };
         s.Menu = new GameObject("Menu").AddComponent<menu>();
-        s.Menu.coins = Add<Text>(s.MainMenu, "Coins");
-        s.Menu.bestScore = Add<Text>(s.MainMenu, "BestScore");
         s.Menu.GamePlayUI = s.GamePlayUI;
         s.Menu.MainMenuUI = s.MainMenu;
         Set(s.Menu, "waitingRoomUI", s.WaitingRoom);
@@ -293,19 +289,24 @@ public static class CarRaceExample
             float delay = s.Cars.delayTimer;
             PlayerLoop.Frame(step);
             if (s.Cars.delayTimer < delay)
-                WriteLine($"  level up at score {(int)s.Score.scoreLevel}: difficulty {level} -> {s.Score.difficultyLevel}, car delay {s.Cars.delayTimer:F1} s, car speed {s.Car.carSpeed}");
+                WriteLine($"  level up at {(int)s.Score.scoreLevel}: difficulty {level}->{s.Score.difficultyLevel}, car delay {s.Cars.delayTimer:F1}, speed {s.Car.carSpeed}");
         }
     }
 
     static string Last(CarRaceScene s) => s.Scores.Count == 0 ? "nothing" : $"ScoreGameOver {s.Scores[^1]}";
 
-    static string Shops(CarRaceScene s) =>
-        $"coin shop {s.CoinShop.upgrandeText.text} (buy {s.CoinShop.offbutton.enabled}), magnet {s.MagnetShop.upgrandeText.text} " +
-        $"(buy {s.MagnetShop.offbutton.enabled}), shield {s.ShieldShop.upgrandeText.text} (buy {s.ShieldShop.offbutton.enabled}), coins {CoinsScript.AllCoins}";
+    static string Shops(CarRaceScene s)
+    {
+        string Buy(Text price, Button buy) => price.text + (buy.enabled ? " buy on" : " buy off");
+        return $"coin {Buy(s.CoinShop.upgrandeText, s.CoinShop.offbutton)}, magnet {Buy(s.MagnetShop.upgrandeText, s.MagnetShop.offbutton)}, " +
+               $"shield {Buy(s.ShieldShop.upgrandeText, s.ShieldShop.offbutton)}, coins {CoinsScript.AllCoins}";
+    }
 
     static string Lit(IEnumerable<GameObject> row) => string.Concat(row.Select(g => g.activeSelf ? "#" : "."));
 
     static string Away(CarRaceScene s, GameObject g) => Vector3.Distance(g.transform.position, s.Player.transform.position).ToString("F2");
+
+    static void Step() => PlayerLoop.Frame(0.1f);
 
     static string X(CarRaceScene s) => s.Player.transform.position.x.ToString("F2");
 
@@ -323,37 +324,37 @@ public static class CarRaceExample
         WriteLine("-- job 8: the main menu while waiting (StartScript)");
         var first = s.StartMenu.First;
         s.StartMenu.SelectLevel();
-        WriteLine($"select level: level select {first[1].activeSelf}, start menu {first[0].activeSelf}, info {s.StartMenu.Info.activeSelf}");
+        WriteLine($"select level: menus {Lit(first)}, info {s.StartMenu.Info.activeSelf}");
         Program.Frames(1.5f);
         s.StartMenu.Back();
         s.StartMenu.QuitGame();
-        WriteLine($"1.5 s: info {s.StartMenu.Info.activeSelf}; back: start menu {first[0].activeSelf}; quit: Application.Quit calls {Application.quitCount}");
+        WriteLine($"1.5 s: info {s.StartMenu.Info.activeSelf}; back: menus {Lit(first)}; quit: Application.Quit calls {Application.quitCount}");
 
         WriteLine("-- job 7: sound and settings (main menu options)");
         s.StartMenu.Option();
-        PlayerLoop.Frame(0.1f);
+        Step();
         var set = s.Setting;
-        string Volume() => $"step {set.volumeint}, bars {Lit(set.volume)}, buttons -{set.buttons[0].activeSelf} +{set.buttons[1].activeSelf}, mixer Master {s.MixerValue("Master")}";
+        string Volume() => $"step {set.volumeint}, bars {Lit(set.volume)}, buttons -/+ {Lit(set.buttons)}, mixer Master {s.MixerValue("Master")}";
         WriteLine($"options {first[2].activeSelf}: {Volume()}");
         set.Increase();
-        PlayerLoop.Frame(0.1f);
+        Step();
         WriteLine($"+: {Volume()}");
         for (int i = 0; i < 11; i++)
         {
             set.Decrease();
-            PlayerLoop.Frame(0.1f);
+            Step();
         }
         WriteLine($"- x11: {Volume()}");
         set.Increase();
-        PlayerLoop.Frame(0.1f);
+        Step();
         WriteLine($"+: {Volume()}");
         string Sound() => $"listener volume {AudioListener.volume}, prefs audio {PlayerPrefs.GetInt("audio")} sfx {PlayerPrefs.GetInt("sfx")}, " +
-                          $"coin sound volume {s.CoinSound.volume}, icon on {s.SoundOn.activeSelf} off {s.SoundOff.activeSelf}, mixer SFX {s.MixerValue("SFX")}";
+                          $"effect volume {s.CoinSound.volume}, icons on/off {Lit(new[] { s.SoundOn, s.SoundOff })}, mixer SFX {s.MixerValue("SFX")}";
         s.SoundToggle.isOn = false;
-        PlayerLoop.Frame(0.1f);
+        Step();
         WriteLine($"sound off: {Sound()}");
         s.SoundToggle.isOn = true;
-        PlayerLoop.Frame(0.1f);
+        Step();
         WriteLine($"sound on: {Sound()}");
         s.WaitingSoundToggle.isOn = false;
         WriteLine($"waiting-room toggle off: listener volume {AudioListener.volume}");
@@ -361,12 +362,12 @@ public static class CarRaceExample
 
         WriteLine("-- job 1: the server sets the room \"Running\"; Play loads level1");
         s.Server.SetRoomVariable(s.Configs.roomName, "gameState", "Running");
-        PlayerLoop.Frame(0.1f);
+        Step();
         WriteLine($"room \"{State()}\": waiting room {s.WaitingRoom.activeSelf} (read once, 0.5 s in)");
         s.Ui.play();
         Program.Frames(0.5f);
         WriteLine($"0.5 s in: gameplay UI {s.GamePlayUI.activeSelf}");
-        PlayerLoop.Frame(0.1f);
+        Step();
         WriteLine($"0.6 s: gameplay UI {s.GamePlayUI.activeSelf}, main menu {s.MainMenu.activeSelf}, waiting room {s.WaitingRoom.activeSelf}, timer {s.TimerText.text}");
         Program.Frames(1);
         WriteLine($"1 s later: timer {s.TimerText.text}");
@@ -399,7 +400,7 @@ public static class CarRaceExample
         pulled.transform.position = s.Player.transform.position + new Vector3(1, 4, 0);
         s.Hit(s.Player, s.OnRoad("Magnet"));
         Drive(s, 0.5f);
-        WriteLine($"magnet 0.5 s: ObjectDestroy {s.ObjectDestroy[0].activeSelf}, a coin 4.12 away: {Away(s, pulled)}, bar {s.MagnetFill.fillAmount:F2}");
+        WriteLine($"magnet 0.5 s: ObjectDestroy {s.ObjectDestroy[0].activeSelf}, a coin pulled from 4.12 to {Away(s, pulled)} (Coin.AttractAll, MagnetField), bar {s.MagnetFill.fillAmount:F2}");
         Drive(s, 9.6f);
         WriteLine($"10 s: magnet on {s.Car.magnetPowerUp}, ObjectDestroy {s.ObjectDestroy[0].activeSelf}, bar time back to {s.MagnetBar.time}");
         s.Hit(s.Player, s.OnRoad("Double"));
@@ -411,17 +412,16 @@ public static class CarRaceExample
         Drive(s, 10);
         WriteLine($"10 s: x{s.Car.coinsdouble}, difficulty {s.Score.difficultyLevel}, bar time back to {s.DoubleBar.time}");
 
-        WriteLine("-- job 4: level up (at 10, 20, 40 ... points, up to difficulty 10)");
+        WriteLine("-- job 4: level up");
         Drive(s, 30);
         WriteLine($"score {s.ScoreText.text}");
 
         WriteLine("-- job 5: crash and game over");
         float speed = s.Track.speed;
         s.Hit(s.CarBody, s.OnRoad("Enemy Car"));
-        PlayerLoop.Frame(0.1f);
-        WriteLine($"enemy car: crash sound {s.CrashSound.isPlaying}, player collider {s.CarBody.GetComponent<BoxCollider2D>().enabled}, " +
-                  $"game over {s.Ui.gameOver}, loading {s.LoadingPanel.activeSelf}, server got {Last(s)}");
-        WriteLine($"game over panel: score {s.FinalScore.text}, coins {s.FinalCoins.text}; PlayerPrefs coin {PlayerPrefs.GetInt("coin")}, Highscore {PlayerPrefs.GetInt("Highscore")}");
+        Step();
+        WriteLine($"enemy car: crash sound {s.CrashSound.isPlaying}, player collider {s.CarBody.GetComponent<BoxCollider2D>().enabled}, loading {s.LoadingPanel.activeSelf}, " +
+                  $"server got {Last(s)}; score {s.FinalScore.text}, coins {s.FinalCoins.text}; PlayerPrefs coin {PlayerPrefs.GetInt("coin")}, Highscore {PlayerPrefs.GetInt("Highscore")}");
         s.Hit(s.CarBody, s.OnRoad("Enemy Car"));
         s.Menu.GameComplete();
         Program.Frames(2.4f);
@@ -433,13 +433,13 @@ public static class CarRaceExample
 
         WriteLine("-- job 6: shops");
         s.GameOver.ShopMenu();
-        PlayerLoop.Frame(0.1f);
+        Step();
         WriteLine($"shop {s.ShopPanel.activeSelf}: {Shops(s)}");
         s.CoinShop.DoubleUp();
-        PlayerLoop.Frame(0.1f);
+        Step();
         WriteLine($"buy double coins: levels {Lit(s.CoinShop.upgranded)}, {s.Car.doubleCoinsDuration} s; {Shops(s)}");
         s.MagnetShop.upgrandeMagnet();
-        PlayerLoop.Frame(0.1f);
+        Step();
         WriteLine($"buy magnet: levels {Lit(s.MagnetShop.upgranded)}, {s.Car.MagnetDuration} s; {Shops(s)}");
         s.GameOver.BackButton();
         WriteLine($"back: game over panel {s.GameOverPanel.activeSelf}, shop {s.ShopPanel.activeSelf}");
@@ -456,34 +456,35 @@ public static class CarRaceExample
         Program.Frames(2);
         WriteLine($"pause: panels {Lit(panels)}, time scale {Time.timeScale}, engine paused {s.Engine1.isPaused}; timer {timer} -> {s.TimerText.text} after 2 s");
         s.Pause.OptionMenu();
-        WriteLine($"options: panels {Lit(panels)}");
+        string options = Lit(panels);
         s.Pause.BackBTN();
         s.Pause.ExitPanell();
-        WriteLine($"back, exit: panels {Lit(panels)}");
+        WriteLine($"options: panels {options}; back, exit: panels {Lit(panels)}");
         s.Pause.NoResumeButton();
         WriteLine($"no, resume: panels {Lit(panels)}, time scale {Time.timeScale}, engine playing {s.Engine1.isPlaying}");
         s.Ui.Pause();
         WriteLine($"HUD pause: time scale {Time.timeScale}, engine paused {s.Engine1.isPaused}");
         s.Pause.NoResumeButton();
         s.Pause.ExitButton();
-        WriteLine($"exit: Application.Quit calls {Application.quitCount}");
+        WriteLine($"resume, exit: Application.Quit calls {Application.quitCount}");
         s.Pause.PauseButton();
         s.Pause.ReplayLevel();
-        WriteLine($"replay from the pause menu: time scale {Time.timeScale}");
-        PlayerLoop.Frame(0.1f);
-        WriteLine($"its first frame: time scale {Time.timeScale}");
+        float scale = Time.timeScale;
+        Step();
+        WriteLine($"replay from the pause menu: time scale {scale}, after its first frame {Time.timeScale}");
         s.Pause.LevelButtons(CarRaceScene.Name);
         Program.Frames(0.6f);
+        WriteLine($"level button: level1 again, timer {s.TimerText.text}");
         s.Ui.StartGame();
 
         WriteLine("-- job 10: clean-up colliders");
         var byTag = new[] { "Enemy Car", "coin", "Double", "Magnet", "shield", "objectDestroy" }.Select(s.OnRoad).ToList();
         var rock = Child(null, "Rock");
         foreach (var g in byTag.Append(rock)) s.Hit(s.Destroyer, g);
-        PlayerLoop.Frame(0.1f);
+        Step();
         var tree = s.OnRoad("objectDestroy");
         s.Destroyer.SendMessage("OnTriggerEnter2D", tree.GetComponent<Collider2D>());
-        PlayerLoop.Frame(0.1f);
+        Step();
         WriteLine($"enemy destroyer: removed {string.Join(", ", byTag.Where(g => !g).Select(g => g.tag))}; rock kept {(bool)rock}; tree by trigger removed {!tree}");
         s.Hit(s.Player, s.OnRoad("shield"));
         var enemy = s.OnRoad("Enemy Car");
@@ -491,19 +492,15 @@ public static class CarRaceExample
         s.Hit(s.CarBody, enemy);
         s.Hit(s.Shield, enemy);
         s.Hit(s.Shield, coin);
-        PlayerLoop.Frame(0.1f);
-        WriteLine($"shield collider: enemy car removed {!enemy}, coin kept {(bool)coin}, game over {s.Ui.gameOver}");
-        coin.transform.position = s.Player.transform.position + new Vector3(0, 3, 0);
-        s.Hit(s.Player, s.OnRoad("Magnet"));
-        Drive(s, 0.2f);
-        WriteLine($"magnet field: a coin 3.00 away: {Away(s, coin)} after 0.2 s");
+        Step();
+        WriteLine($"shield collider: enemy car removed {!enemy}, coin kept {(bool)coin}, game over {s.Ui.gameOver}; (the magnet field: job 3)");
         s.Hit(s.Player, coin);
 
         WriteLine("-- job 5: the round timer runs out");
         Drive(s, 110, 0.5f);
         WriteLine($"timer {s.TimerText.text}: game over {s.Ui.gameOver}");
         Drive(s, 10, 0.5f);
-        PlayerLoop.Frame(0.1f);
+        Step();
         WriteLine($"timer {s.TimerText.text}: game over {s.Ui.gameOver}, loading {s.LoadingPanel.activeSelf}, final scores in both rounds {s.Scores.Count(m => m.over)} " +
                   $"(last {Last(s)}), PlayerPrefs coin {PlayerPrefs.GetInt("coin")}, Highscore {PlayerPrefs.GetInt("Highscore")}");
         Program.Frames(3);

@@ -142,19 +142,6 @@ namespace Games.Tests
         }
 
         [Fact]
-        public void ShieldHidesTheCarBodyWhileItRuns()
-        {
-            var s = Race();
-            Pick(s, "shield");
-            Assert.True(s.Shield.activeSelf);
-            Assert.True(s.ShieldIcon.activeSelf);
-            Assert.False(s.CarBody.activeSelf);
-            Program.Frames(10);
-            Assert.False(s.Shield.activeSelf);
-            Assert.True(s.CarBody.activeSelf);
-        }
-
-        [Fact]
         public void DoubleCoinsAddTwoPerCoinAndHoldDifficultyTwoForTheirDuration()
         {
             var s = Race();
@@ -395,10 +382,14 @@ namespace Games.Tests
             Assert.False(s.Setting.buttons[1].activeSelf);
             Assert.Equal(-20f, s.MixerValue("Master"));
 
-            for (int i = 0; i < 11; i++) s.Setting.Decrease();
-            PlayerLoop.Frame(0.1f);
+            for (int i = 0; i < 11; i++)
+            {
+                s.Setting.Decrease();
+                PlayerLoop.Frame(0.1f);
+            }
             Assert.Equal(1, s.Setting.volume.Count(g => g.activeSelf));
             Assert.False(s.Setting.buttons[0].activeSelf);
+            Assert.True(s.Setting.buttons[1].activeSelf);
             Assert.Equal(-75f, s.MixerValue("Master"));
             s.Setting.Increase();
             PlayerLoop.Frame(0.1f);
@@ -533,6 +524,9 @@ namespace Games.Tests
         {
             var s = Race();
             Pick(s, "shield");
+            Assert.True(s.Shield.activeSelf);
+            Assert.True(s.ShieldIcon.activeSelf);
+            Assert.False(s.CarBody.activeSelf);
             var enemy = s.OnRoad("Enemy Car");
             var coin = s.OnRoad("coin");
             s.Hit(s.CarBody, enemy);
@@ -553,6 +547,8 @@ namespace Games.Tests
             Program.Frames(1);
             Assert.Equal(3f, Distance(coin, s.Player), 3);
             Assert.True(s.ObjectDestroy[0].activeSelf);
+            Assert.True(s.CarBody.activeSelf);
+            Assert.False(s.Shield.activeSelf);
         }
     }
 }
