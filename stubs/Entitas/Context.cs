@@ -10,7 +10,7 @@ namespace Entitas {
 
         readonly int _totalComponents;
         readonly ContextInfo _info;
-        readonly Func<IEntity, IAERC> _aercFactory;
+        readonly Func<IEntity, SafeAERC> _aercFactory;
         readonly Func<TEntity> _entityFactory;
         readonly Stack<IComponent>[] _componentPools;
         readonly List<TEntity> _entities = new List<TEntity>();
@@ -20,7 +20,7 @@ namespace Entitas {
         int _creationIndex;
 
         public Context(int totalComponents, int startCreationIndex, ContextInfo contextInfo,
-                       Func<IEntity, IAERC> aercFactory, Func<TEntity> entityFactory) {
+                       Func<IEntity, SafeAERC> aercFactory, Func<TEntity> entityFactory) {
             _totalComponents = totalComponents;
             _creationIndex = startCreationIndex;
             _info = contextInfo;
@@ -38,7 +38,7 @@ namespace Entitas {
             if (e == null)
                 throw new EntitasException("The entity factory of " + this + " made " + entity + ", which is not an Entitas.Entity.",
                     "Derive the entity type from Entitas.Entity.");
-            e.Initialize(_creationIndex++, _totalComponents, _componentPools, _aercFactory?.Invoke(entity));
+            e.Initialize(_creationIndex++, _totalComponents, _componentPools, _aercFactory(entity));
             e.OnComponentAdded += (en, index, c) => UpdateGroups(en, index, c, null, false);
             e.OnComponentRemoved += (en, index, c) => UpdateGroups(en, index, c, null, false);
             e.OnComponentReplaced += (en, index, previous, c) => UpdateGroups(en, index, previous, c, true);
@@ -92,10 +92,6 @@ namespace Entitas {
             return index;
         }
 
-        public void DestroyAllEntities() {
-            foreach (var entity in _entities.ToArray()) entity.Destroy();
-        }
-
         public override string ToString() { return _info.name; }
     }
 
@@ -104,15 +100,12 @@ namespace Entitas {
 
         public event Action<IGroup<TEntity>, TEntity, int, IComponent> OnEntityAdded;
         public event Action<IGroup<TEntity>, TEntity, int, IComponent> OnEntityRemoved;
-        public event Action<IGroup<TEntity>, TEntity, int, IComponent, IComponent> OnEntityUpdated;
 
         internal readonly IMatcher<TEntity> matcher;
         readonly List<TEntity> _list = new List<TEntity>();
         readonly HashSet<TEntity> _set = new HashSet<TEntity>();
 
         internal Group(IMatcher<TEntity> matcher) { this.matcher = matcher; }
-
-        public int count { get { return _list.Count; } }
 
         internal void HandleEntity(TEntity entity, int index, IComponent component, bool silently = false) {
             if (matcher.Matches(entity)) {
@@ -131,10 +124,7 @@ namespace Entitas {
             if (!_set.Contains(entity)) return;
             OnEntityRemoved?.Invoke(this, entity, index, previous);
             OnEntityAdded?.Invoke(this, entity, index, component);
-            OnEntityUpdated?.Invoke(this, entity, index, previous, component);
         }
-
-        public bool ContainsEntity(TEntity entity) { return _set.Contains(entity); }
 
         public TEntity[] GetEntities() { return _list.ToArray(); }
 
@@ -151,8 +141,6 @@ namespace Entitas {
                     "Make sure at most one entity matches " + matcher + ".");
             return _list[0];
         }
-
-        public override string ToString() { return "Group(" + matcher + ")"; }
     }
 
     public static class ContextExtension {
@@ -163,8 +151,7 @@ namespace Entitas {
 
         public static ICollector<TEntity> CreateCollector<TEntity>(this IContext<TEntity> context, params TriggerOnEvent<TEntity>[] triggers)
             where TEntity : class, IEntity {
-            return new Collector<TEntity>(triggers.Select(t => context.GetGroup(t.matcher)).ToArray(),
-                                          triggers.Select(t => t.groupEvent).ToArray());
+            return new Collector<TEntity>(triggers.Select(t => context.GetGroup(t.matcher)).ToArray());
         }
     }
 }

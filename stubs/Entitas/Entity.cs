@@ -16,21 +16,18 @@ namespace Entitas {
 
         IComponent[] _components;
         Stack<IComponent>[] _pools;
-        IAERC _aerc;
+        SafeAERC _aerc;
 
-        public int totalComponents { get; private set; }
         public int creationIndex { get; private set; }
         public bool isEnabled { get; private set; }
-        public int retainCount { get { return _aerc.retainCount; } }
 
         public Entity() { }
 
-        internal void Initialize(int creationIndex, int totalComponents, Stack<IComponent>[] pools, IAERC aerc) {
+        internal void Initialize(int creationIndex, int totalComponents, Stack<IComponent>[] pools, SafeAERC aerc) {
             this.creationIndex = creationIndex;
-            this.totalComponents = totalComponents;
             _components = new IComponent[totalComponents];
             _pools = pools;
-            _aerc = aerc ?? new SafeAERC(this);
+            _aerc = aerc;
             isEnabled = true;
         }
 
@@ -79,22 +76,6 @@ namespace Entitas {
 
         public bool HasComponent(int index) { return _components[index] != null; }
 
-        public bool HasComponents(int[] indices) {
-            foreach (var i in indices) if (_components[i] == null) return false;
-            return true;
-        }
-
-        public bool HasAnyComponent(int[] indices) {
-            foreach (var i in indices) if (_components[i] != null) return true;
-            return false;
-        }
-
-        public int[] GetComponentIndices() {
-            var list = new List<int>();
-            for (int i = 0; i < _components.Length; i++) if (_components[i] != null) list.Add(i);
-            return list.ToArray();
-        }
-
         public Stack<IComponent> GetComponentPool(int index) {
             return _pools[index] ?? (_pools[index] = new Stack<IComponent>());
         }
@@ -102,11 +83,6 @@ namespace Entitas {
         public IComponent CreateComponent(int index, Type type) {
             var pool = GetComponentPool(index);
             return pool.Count > 0 ? pool.Pop() : (IComponent)Activator.CreateInstance(type);
-        }
-
-        public T CreateComponent<T>(int index) where T : new() {
-            var pool = GetComponentPool(index);
-            return pool.Count > 0 ? (T)pool.Pop() : new T();
         }
 
         // Removes every component (groups drop the entity through the removed events), then

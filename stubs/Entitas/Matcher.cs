@@ -54,25 +54,17 @@ namespace Entitas {
         }
     }
 
-    public enum GroupEvent { Added, Removed, AddedOrRemoved }
-
     public struct TriggerOnEvent<TEntity> where TEntity : class, IEntity {
         public readonly IMatcher<TEntity> matcher;
-        public readonly GroupEvent groupEvent;
 
-        public TriggerOnEvent(IMatcher<TEntity> matcher, GroupEvent groupEvent) {
+        public TriggerOnEvent(IMatcher<TEntity> matcher) {
             this.matcher = matcher;
-            this.groupEvent = groupEvent;
         }
     }
 
     public static class TriggerOnEventMatcherExtension {
         public static TriggerOnEvent<TEntity> Added<TEntity>(this IMatcher<TEntity> matcher) where TEntity : class, IEntity {
-            return new TriggerOnEvent<TEntity>(matcher, GroupEvent.Added);
-        }
-
-        public static TriggerOnEvent<TEntity> Removed<TEntity>(this IMatcher<TEntity> matcher) where TEntity : class, IEntity {
-            return new TriggerOnEvent<TEntity>(matcher, GroupEvent.Removed);
+            return new TriggerOnEvent<TEntity>(matcher);
         }
     }
 }

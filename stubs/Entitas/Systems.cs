@@ -4,39 +4,14 @@ using System.Collections.Generic;
 
 namespace Entitas {
 
-    // Collects the entities that enter (or leave) its groups until cleared; active from the start.
+    // Collects the entities that enter its groups until cleared; active from the start.
     sealed class Collector<TEntity> : ICollector<TEntity> where TEntity : class, IEntity {
-
-        readonly IGroup<TEntity>[] _groups;
-        readonly GroupEvent[] _events;
-        bool _active;
 
         public HashSet<TEntity> collectedEntities { get; } = new HashSet<TEntity>();
         public int count { get { return collectedEntities.Count; } }
 
-        internal Collector(IGroup<TEntity>[] groups, GroupEvent[] groupEvents) {
-            _groups = groups;
-            _events = groupEvents;
-            Activate();
-        }
-
-        public void Activate() {
-            if (_active) return;
-            _active = true;
-            for (int i = 0; i < _groups.Length; i++) {
-                if (_events[i] != GroupEvent.Removed) _groups[i].OnEntityAdded += Collect;
-                if (_events[i] != GroupEvent.Added) _groups[i].OnEntityRemoved += Collect;
-            }
-        }
-
-        public void Deactivate() {
-            if (!_active) return;
-            _active = false;
-            foreach (var group in _groups) {
-                group.OnEntityAdded -= Collect;
-                group.OnEntityRemoved -= Collect;
-            }
-            ClearCollectedEntities();
+        internal Collector(IGroup<TEntity>[] groups) {
+            foreach (var group in groups) group.OnEntityAdded += Collect;
         }
 
         void Collect(IGroup<TEntity> group, TEntity entity, int index, IComponent component) {
@@ -50,7 +25,7 @@ namespace Entitas {
     }
 
     // Runs Execute(list) on the collected entities that still pass Filter.
-    public abstract class ReactiveSystem<TEntity> : IReactiveSystem where TEntity : class, IEntity {
+    public abstract class ReactiveSystem<TEntity> : IExecuteSystem where TEntity : class, IEntity {
 
         readonly ICollector<TEntity> _collector;
         readonly List<TEntity> _buffer = new List<TEntity>();
@@ -62,10 +37,6 @@ namespace Entitas {
         protected abstract ICollector<TEntity> GetTrigger(IContext<TEntity> context);
         protected abstract bool Filter(TEntity entity);
         protected abstract void Execute(List<TEntity> entities);
-
-        public void Activate() { _collector.Activate(); }
-        public void Deactivate() { _collector.Deactivate(); }
-        public void Clear() { _collector.ClearCollectedEntities(); }
 
         public void Execute() {
             if (_collector.count == 0) return;
@@ -81,13 +52,12 @@ namespace Entitas {
         }
     }
 
-    // Runs its children's Initialize/Execute/Cleanup/TearDown in the order they were added.
-    public class Systems : IInitializeSystem, IExecuteSystem, ICleanupSystem, ITearDownSystem {
+    // Runs its children's Initialize/Execute/Cleanup in the order they were added.
+    public class Systems : IInitializeSystem, IExecuteSystem, ICleanupSystem {
 
         readonly List<IInitializeSystem> _initializeSystems = new List<IInitializeSystem>();
         readonly List<IExecuteSystem> _executeSystems = new List<IExecuteSystem>();
         readonly List<ICleanupSystem> _cleanupSystems = new List<ICleanupSystem>();
-        readonly List<ITearDownSystem> _tearDownSystems = new List<ITearDownSystem>();
 
         public Systems() { }
 
@@ -95,14 +65,12 @@ namespace Entitas {
             if (system is IInitializeSystem i) _initializeSystems.Add(i);
             if (system is IExecuteSystem e) _executeSystems.Add(e);
             if (system is ICleanupSystem c) _cleanupSystems.Add(c);
-            if (system is ITearDownSystem t) _tearDownSystems.Add(t);
             return this;
         }
 
         public virtual void Initialize() { foreach (var s in _initializeSystems) s.Initialize(); }
         public virtual void Execute() { foreach (var s in _executeSystems) s.Execute(); }
         public virtual void Cleanup() { foreach (var s in _cleanupSystems) s.Cleanup(); }
-        public virtual void TearDown() { foreach (var s in _tearDownSystems) s.TearDown(); }
     }
 
     // Finds the one entity of a group by a key taken from its component.
@@ -150,7 +118,5 @@ namespace Entitas {
             _keys.Remove(entity);
             _entities.Remove(key);
         }
-
-        public override string ToString() { return name; }
     }
 }

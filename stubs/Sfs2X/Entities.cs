@@ -24,9 +24,7 @@ namespace Sfs2X.Entities
         internal User(User core, SmartFox viewer) { Id = core.Id; Name = core.Name; this.core = core; this.viewer = viewer; vars = core.vars; }
 
         public UserVariable GetVariable(string name) => vars.TryGetValue(name, out var v) ? v : null;
-        public bool ContainsVariable(string name) => vars.ContainsKey(name);
         public List<UserVariable> GetVariables() => vars.Values.ToList();
-        public override string ToString() => "User " + Name + " (" + Id + ")";
     }
 
     public class Room
@@ -44,9 +42,7 @@ namespace Sfs2X.Entities
         internal Room(Room core, SmartFox viewer) { Id = core.Id; Name = core.Name; this.core = core; this.viewer = viewer; vars = core.vars; users = core.users; }
 
         public RoomVariable GetVariable(string name) => vars.TryGetValue(name, out var v) ? v : null;
-        public bool ContainsVariable(string name) => vars.ContainsKey(name);
         public List<RoomVariable> GetVariables() => vars.Values.ToList();
-        public override string ToString() => "Room " + Name + " (" + Id + ")";
     }
 }
 
@@ -58,7 +54,6 @@ namespace Sfs2X.Entities.Variables
         object Value { get; }
         int GetIntValue();
         string GetStringValue();
-        bool GetBoolValue();
     }
 
     public interface RoomVariable : UserVariable { }
@@ -70,8 +65,6 @@ namespace Sfs2X.Entities.Variables
         public SFSUserVariable(string name, object value) { Name = name; Value = value; }
         public int GetIntValue() => Convert.ToInt32(Value);
         public string GetStringValue() => Value?.ToString();
-        public bool GetBoolValue() => Convert.ToBoolean(Value);
-        public override string ToString() => Name + "=" + Value;
     }
 
     public class SFSRoomVariable : SFSUserVariable, RoomVariable

@@ -11,9 +11,8 @@ namespace Sfs2X.Requests
     public class LoginRequest : IRequest
     {
         public string Name { get; }
-        public string Password { get; }
         public string Zone { get; }
-        public LoginRequest(string userName, string password, string zoneName) { Name = userName; Password = password; Zone = zoneName; }
+        public LoginRequest(string userName, string password, string zoneName) { Name = userName; Zone = zoneName; }
     }
 
     public class JoinRoomRequest : IRequest
@@ -34,8 +33,7 @@ namespace Sfs2X.Requests
     {
         public string ExtCmd { get; }
         public ISFSObject Parameters { get; }
-        public Room Room { get; }
-        public ExtensionRequest(string extCmd, ISFSObject parameters, Room room = null) { ExtCmd = extCmd; Parameters = parameters; Room = room; }
+        public ExtensionRequest(string extCmd, ISFSObject parameters, Room room = null) { ExtCmd = extCmd; Parameters = parameters; }
         public override string ToString() => "ExtensionRequest " + ExtCmd + " " + Parameters;
     }
 }

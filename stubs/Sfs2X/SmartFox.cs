@@ -1,7 +1,6 @@
 // Small working replacement for the SmartFox client API.
 // Events are queued and reach the listeners only in ProcessEvents, as under Unity.
 using System.Collections.Generic;
-using System.Linq;
 using Sfs2X.Core;
 using Sfs2X.Entities;
 using Sfs2X.Requests;
@@ -16,13 +15,11 @@ namespace Sfs2X.Core
         public string Type { get; }
         public IDictionary<string, object> Params { get; }
         public BaseEvent(string type, IDictionary<string, object> args) { Type = type; Params = args ?? new Dictionary<string, object>(); }
-        public override string ToString() => Type + " {" + string.Join(", ", Params.Select(p => p.Key + "=" + p.Value)) + "}";
     }
 
     public class SFSEvent : BaseEvent
     {
         public const string CONNECTION = "connection";
-        public const string CONNECTION_LOST = "connectionLost";
         public const string CONNECTION_RETRY = "connectionRetry";
         public const string CONNECTION_RESUME = "connectionResume";
         public const string LOGIN = "login";
@@ -58,8 +55,6 @@ namespace Sfs2X
             list.Add(listener);
         }
 
-        public void RemoveAllEventListeners() => listeners.Clear();
-
         public void Connect(string host, int port)
         {
             if (server != null) Disconnect();
@@ -72,7 +67,7 @@ namespace Sfs2X
         {
             if (server == null) return;
             server.Disconnect(this);
-            Lost("manual");
+            Lost();
         }
 
         public void Send(IRequest request) => server?.Handle(this, request);
@@ -111,11 +106,10 @@ namespace Sfs2X
             return view;
         }
 
-        internal void Lost(string reason)
+        internal void Lost()
         {
             server = null; MySelf = null; LastJoinedRoom = null;
             userViews.Clear(); roomViews.Clear();
-            Enqueue(SFSEvent.CONNECTION_LOST, "reason", reason);
         }
     }
 }

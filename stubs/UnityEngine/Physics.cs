@@ -111,7 +111,6 @@ namespace UnityEngine
             mainTextureOffset = source.mainTextureOffset;
         }
 
-        public Color color { get => GetColor("_Color"); set => SetColor("_Color", value); }
         public Vector2 mainTextureOffset { get; set; }
         public void SetColor(string name, Color value) => colors[name] = value;
         public Color GetColor(string name) => colors.TryGetValue(name, out var c) ? c : default;
@@ -121,9 +120,7 @@ namespace UnityEngine
 
     public class Animator : Behaviour
     {
-        readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
-        public void SetBool(string name, bool value) => bools[name] = value;
-        public bool GetBool(string name) => bools.TryGetValue(name, out var v) && v;
+        public void SetBool(string name, bool value) { }
     }
 
     public class Canvas : Behaviour { }

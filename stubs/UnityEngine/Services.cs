@@ -8,21 +8,19 @@ namespace UnityEngine
     public static class Input
     {
         static readonly HashSet<int> pressed = new HashSet<int>();
-        static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
 
         public static Vector3 mousePosition { get; set; }
         public static Vector3 acceleration { get; set; }
         public static bool GetMouseButtonDown(int button) => pressed.Contains(button);
         public static void PressMouseButton(int button) => pressed.Add(button);
-        public static float GetAxis(string axisName) => axes.TryGetValue(axisName, out var v) ? v : 0;
-        public static void SetAxis(string axisName, float value) => axes[axisName] = value;
+        // No keyboard or joystick here: the host drives the car by tilt (acceleration).
+        public static float GetAxis(string axisName) => 0;
 
         internal static void EndFrame() => pressed.Clear();
 
         internal static void Reset()
         {
             pressed.Clear();
-            axes.Clear();
             mousePosition = acceleration = default;
         }
     }
@@ -62,7 +60,6 @@ namespace UnityEngine
         public static float GetFloat(string key) => Get(key, 0f);
         public static float GetFloat(string key, float defaultValue) => Get(key, defaultValue);
         public static void SetString(string key, string value) => values[key] = value;
-        public static string GetString(string key) => Get(key, "");
         public static string GetString(string key, string defaultValue) => Get(key, defaultValue);
         public static bool HasKey(string key) => values.ContainsKey(key);
         public static void DeleteAll() => values.Clear();

@@ -44,7 +44,7 @@ namespace Sfs2X.Server
         public void Stop()
         {
             lock (running) if (running.TryGetValue(address, out var s) && s == this) running.Remove(address);
-            foreach (var client in clients.Keys.ToList()) client.Lost("unknown");
+            foreach (var client in clients.Keys.ToList()) client.Lost();
             clients.Clear();
             foreach (var user in users.Values) user.client = null;
         }
@@ -62,13 +62,12 @@ namespace Sfs2X.Server
         public void RemoveUser(string roomName, string userName)
         {
             if (!users.TryGetValue(userName, out var user) || user.room?.Name != roomName) return;
-            var room = user.room;
             Leave(user);
             if (user.client == null) users.Remove(userName);
             else
             {
                 user.client.LastJoinedRoom = null;
-                user.client.Enqueue(SFSEvent.USER_EXIT_ROOM, "user", user, "room", room);
+                user.client.Enqueue(SFSEvent.USER_EXIT_ROOM, "user", user);
             }
         }
 
@@ -119,7 +118,7 @@ namespace Sfs2X.Server
                     {
                         clients[client] = users[name] = me = new User(nextUserId++, name) { client = client };
                         client.MySelf = client.View(me);
-                        client.Enqueue(SFSEvent.LOGIN, "user", me);
+                        client.Enqueue(SFSEvent.LOGIN);
                     }
                     break;
                 case JoinRoomRequest join:
@@ -148,7 +147,7 @@ namespace Sfs2X.Server
         void Join(User user, Room room)
         {
             Leave(user);
-            foreach (var client in ClientsIn(room)) client.Enqueue(SFSEvent.USER_ENTER_ROOM, "user", user, "room", room);
+            foreach (var client in ClientsIn(room)) client.Enqueue(SFSEvent.USER_ENTER_ROOM, "user", user);
             user.room = room;
             room.users.Add(user);
         }
@@ -159,7 +158,7 @@ namespace Sfs2X.Server
             if (room == null) return;
             room.users.Remove(user);
             user.room = null;
-            foreach (var client in ClientsIn(room)) client.Enqueue(SFSEvent.USER_EXIT_ROOM, "user", user, "room", room);
+            foreach (var client in ClientsIn(room)) client.Enqueue(SFSEvent.USER_EXIT_ROOM, "user", user);
         }
 
         // Stores copies (a null value removes the variable); tells every client in the user's room, the user's own too.
