@@ -3,50 +3,8 @@
 public sealed class LudoEntity : Entitas.Entity {
 
     public AnySlotListenerComponent anySlotListener { get { return (AnySlotListenerComponent)GetComponent(LudoComponentsLookup.AnySlotListener); } }
-    public bool hasAnySlotListener { get { return HasComponent(LudoComponentsLookup.AnySlotListener); } }
-
-    public void AddAnySlotListener(System.Collections.Generic.List<IAnySlotListener> newValue) {
-        var index = LudoComponentsLookup.AnySlotListener;
-        var component = (AnySlotListenerComponent)CreateComponent(index, typeof(AnySlotListenerComponent));
-        component.value = newValue;
-        AddComponent(index, component);
-    }
-
-    public void ReplaceAnySlotListener(System.Collections.Generic.List<IAnySlotListener> newValue) {
-        var index = LudoComponentsLookup.AnySlotListener;
-        var component = (AnySlotListenerComponent)CreateComponent(index, typeof(AnySlotListenerComponent));
-        component.value = newValue;
-        ReplaceComponent(index, component);
-    }
-
-    public void AddAnySlotListener(IAnySlotListener value) {
-        var listeners = hasAnySlotListener ? anySlotListener.value : new System.Collections.Generic.List<IAnySlotListener>();
-        listeners.Add(value);
-        ReplaceAnySlotListener(listeners);
-    }
 
     public AnyStartCountDownListenerComponent anyStartCountDownListener { get { return (AnyStartCountDownListenerComponent)GetComponent(LudoComponentsLookup.AnyStartCountDownListener); } }
-    public bool hasAnyStartCountDownListener { get { return HasComponent(LudoComponentsLookup.AnyStartCountDownListener); } }
-
-    public void AddAnyStartCountDownListener(System.Collections.Generic.List<IAnyStartCountDownListener> newValue) {
-        var index = LudoComponentsLookup.AnyStartCountDownListener;
-        var component = (AnyStartCountDownListenerComponent)CreateComponent(index, typeof(AnyStartCountDownListenerComponent));
-        component.value = newValue;
-        AddComponent(index, component);
-    }
-
-    public void ReplaceAnyStartCountDownListener(System.Collections.Generic.List<IAnyStartCountDownListener> newValue) {
-        var index = LudoComponentsLookup.AnyStartCountDownListener;
-        var component = (AnyStartCountDownListenerComponent)CreateComponent(index, typeof(AnyStartCountDownListenerComponent));
-        component.value = newValue;
-        ReplaceComponent(index, component);
-    }
-
-    public void AddAnyStartCountDownListener(IAnyStartCountDownListener value) {
-        var listeners = hasAnyStartCountDownListener ? anyStartCountDownListener.value : new System.Collections.Generic.List<IAnyStartCountDownListener>();
-        listeners.Add(value);
-        ReplaceAnyStartCountDownListener(listeners);
-    }
 
     public AssetComponent asset { get { return (AssetComponent)GetComponent(LudoComponentsLookup.Asset); } }
     public bool hasAsset { get { return HasComponent(LudoComponentsLookup.Asset); } }
@@ -75,22 +33,7 @@ public sealed class LudoEntity : Entitas.Entity {
         AddComponent(index, component);
     }
 
-    public void ReplaceButtonClick(System.Enum newValue) {
-        var index = LudoComponentsLookup.ButtonClick;
-        var component = (ButtonClickComponent)CreateComponent(index, typeof(ButtonClickComponent));
-        component.value = newValue;
-        ReplaceComponent(index, component);
-    }
-
     public CharacterNameComponent characterName { get { return (CharacterNameComponent)GetComponent(LudoComponentsLookup.CharacterName); } }
-    public bool hasCharacterName { get { return HasComponent(LudoComponentsLookup.CharacterName); } }
-
-    public void AddCharacterName(string newValue) {
-        var index = LudoComponentsLookup.CharacterName;
-        var component = (CharacterNameComponent)CreateComponent(index, typeof(CharacterNameComponent));
-        component.Value = newValue;
-        AddComponent(index, component);
-    }
 
     public void ReplaceCharacterName(string newValue) {
         var index = LudoComponentsLookup.CharacterName;
@@ -100,7 +43,6 @@ public sealed class LudoEntity : Entitas.Entity {
     }
 
     public ConfigsComponent configs { get { return (ConfigsComponent)GetComponent(LudoComponentsLookup.Configs); } }
-    public bool hasConfigs { get { return HasComponent(LudoComponentsLookup.Configs); } }
 
     public void AddConfigs(Ludo.Configs newValue) {
         var index = LudoComponentsLookup.Configs;
@@ -161,13 +103,6 @@ public sealed class LudoEntity : Entitas.Entity {
     public GameStateComponent gameState { get { return (GameStateComponent)GetComponent(LudoComponentsLookup.GameState); } }
     public bool hasGameState { get { return HasComponent(LudoComponentsLookup.GameState); } }
 
-    public void AddGameState(string newValue) {
-        var index = LudoComponentsLookup.GameState;
-        var component = (GameStateComponent)CreateComponent(index, typeof(GameStateComponent));
-        component.value = newValue;
-        AddComponent(index, component);
-    }
-
     public void ReplaceGameState(string newValue) {
         var index = LudoComponentsLookup.GameState;
         var component = (GameStateComponent)CreateComponent(index, typeof(GameStateComponent));
@@ -178,23 +113,6 @@ public sealed class LudoEntity : Entitas.Entity {
     public HandIdComponent handId { get { return (HandIdComponent)GetComponent(LudoComponentsLookup.HandId); } }
     public bool hasHandId { get { return HasComponent(LudoComponentsLookup.HandId); } }
 
-    public void AddHandId(string newValue) {
-        var index = LudoComponentsLookup.HandId;
-        var component = (HandIdComponent)CreateComponent(index, typeof(HandIdComponent));
-        component.value = newValue;
-        AddComponent(index, component);
-    }
-
-    public void ReplaceHandId(string newValue) {
-        var index = LudoComponentsLookup.HandId;
-        var component = (HandIdComponent)CreateComponent(index, typeof(HandIdComponent));
-        component.value = newValue;
-        ReplaceComponent(index, component);
-    }
-
-    public LastWinningAmountComponent lastWinningAmount { get { return (LastWinningAmountComponent)GetComponent(LudoComponentsLookup.LastWinningAmount); } }
-    public bool hasLastWinningAmount { get { return HasComponent(LudoComponentsLookup.LastWinningAmount); } }
-
     public void AddLastWinningAmount(float newValue) {
         var index = LudoComponentsLookup.LastWinningAmount;
         var component = (LastWinningAmountComponent)CreateComponent(index, typeof(LastWinningAmountComponent));
@@ -202,22 +120,8 @@ public sealed class LudoEntity : Entitas.Entity {
         AddComponent(index, component);
     }
 
-    public void ReplaceLastWinningAmount(float newValue) {
-        var index = LudoComponentsLookup.LastWinningAmount;
-        var component = (LastWinningAmountComponent)CreateComponent(index, typeof(LastWinningAmountComponent));
-        component.value = newValue;
-        ReplaceComponent(index, component);
-    }
-
     public LudoAnyGameOverListenerComponent ludoAnyGameOverListener { get { return (LudoAnyGameOverListenerComponent)GetComponent(LudoComponentsLookup.LudoAnyGameOverListener); } }
     public bool hasLudoAnyGameOverListener { get { return HasComponent(LudoComponentsLookup.LudoAnyGameOverListener); } }
-
-    public void AddLudoAnyGameOverListener(System.Collections.Generic.List<ILudoAnyGameOverListener> newValue) {
-        var index = LudoComponentsLookup.LudoAnyGameOverListener;
-        var component = (LudoAnyGameOverListenerComponent)CreateComponent(index, typeof(LudoAnyGameOverListenerComponent));
-        component.value = newValue;
-        AddComponent(index, component);
-    }
 
     public void ReplaceLudoAnyGameOverListener(System.Collections.Generic.List<ILudoAnyGameOverListener> newValue) {
         var index = LudoComponentsLookup.LudoAnyGameOverListener;
@@ -233,60 +137,11 @@ public sealed class LudoEntity : Entitas.Entity {
     }
 
     public LudoAnyGameStateListenerComponent ludoAnyGameStateListener { get { return (LudoAnyGameStateListenerComponent)GetComponent(LudoComponentsLookup.LudoAnyGameStateListener); } }
-    public bool hasLudoAnyGameStateListener { get { return HasComponent(LudoComponentsLookup.LudoAnyGameStateListener); } }
-
-    public void AddLudoAnyGameStateListener(System.Collections.Generic.List<ILudoAnyGameStateListener> newValue) {
-        var index = LudoComponentsLookup.LudoAnyGameStateListener;
-        var component = (LudoAnyGameStateListenerComponent)CreateComponent(index, typeof(LudoAnyGameStateListenerComponent));
-        component.value = newValue;
-        AddComponent(index, component);
-    }
-
-    public void ReplaceLudoAnyGameStateListener(System.Collections.Generic.List<ILudoAnyGameStateListener> newValue) {
-        var index = LudoComponentsLookup.LudoAnyGameStateListener;
-        var component = (LudoAnyGameStateListenerComponent)CreateComponent(index, typeof(LudoAnyGameStateListenerComponent));
-        component.value = newValue;
-        ReplaceComponent(index, component);
-    }
-
-    public void AddLudoAnyGameStateListener(ILudoAnyGameStateListener value) {
-        var listeners = hasLudoAnyGameStateListener ? ludoAnyGameStateListener.value : new System.Collections.Generic.List<ILudoAnyGameStateListener>();
-        listeners.Add(value);
-        ReplaceLudoAnyGameStateListener(listeners);
-    }
 
     public LudoAnyHandIdListenerComponent ludoAnyHandIdListener { get { return (LudoAnyHandIdListenerComponent)GetComponent(LudoComponentsLookup.LudoAnyHandIdListener); } }
-    public bool hasLudoAnyHandIdListener { get { return HasComponent(LudoComponentsLookup.LudoAnyHandIdListener); } }
-
-    public void AddLudoAnyHandIdListener(System.Collections.Generic.List<ILudoAnyHandIdListener> newValue) {
-        var index = LudoComponentsLookup.LudoAnyHandIdListener;
-        var component = (LudoAnyHandIdListenerComponent)CreateComponent(index, typeof(LudoAnyHandIdListenerComponent));
-        component.value = newValue;
-        AddComponent(index, component);
-    }
-
-    public void ReplaceLudoAnyHandIdListener(System.Collections.Generic.List<ILudoAnyHandIdListener> newValue) {
-        var index = LudoComponentsLookup.LudoAnyHandIdListener;
-        var component = (LudoAnyHandIdListenerComponent)CreateComponent(index, typeof(LudoAnyHandIdListenerComponent));
-        component.value = newValue;
-        ReplaceComponent(index, component);
-    }
-
-    public void AddLudoAnyHandIdListener(ILudoAnyHandIdListener value) {
-        var listeners = hasLudoAnyHandIdListener ? ludoAnyHandIdListener.value : new System.Collections.Generic.List<ILudoAnyHandIdListener>();
-        listeners.Add(value);
-        ReplaceLudoAnyHandIdListener(listeners);
-    }
 
     public LudoAnyResetGameListenerComponent ludoAnyResetGameListener { get { return (LudoAnyResetGameListenerComponent)GetComponent(LudoComponentsLookup.LudoAnyResetGameListener); } }
     public bool hasLudoAnyResetGameListener { get { return HasComponent(LudoComponentsLookup.LudoAnyResetGameListener); } }
-
-    public void AddLudoAnyResetGameListener(System.Collections.Generic.List<ILudoAnyResetGameListener> newValue) {
-        var index = LudoComponentsLookup.LudoAnyResetGameListener;
-        var component = (LudoAnyResetGameListenerComponent)CreateComponent(index, typeof(LudoAnyResetGameListenerComponent));
-        component.value = newValue;
-        AddComponent(index, component);
-    }
 
     public void ReplaceLudoAnyResetGameListener(System.Collections.Generic.List<ILudoAnyResetGameListener> newValue) {
         var index = LudoComponentsLookup.LudoAnyResetGameListener;
@@ -302,60 +157,12 @@ public sealed class LudoEntity : Entitas.Entity {
     }
 
     public LudoAnyTimeListenerComponent ludoAnyTimeListener { get { return (LudoAnyTimeListenerComponent)GetComponent(LudoComponentsLookup.LudoAnyTimeListener); } }
-    public bool hasLudoAnyTimeListener { get { return HasComponent(LudoComponentsLookup.LudoAnyTimeListener); } }
-
-    public void AddLudoAnyTimeListener(System.Collections.Generic.List<ILudoAnyTimeListener> newValue) {
-        var index = LudoComponentsLookup.LudoAnyTimeListener;
-        var component = (LudoAnyTimeListenerComponent)CreateComponent(index, typeof(LudoAnyTimeListenerComponent));
-        component.value = newValue;
-        AddComponent(index, component);
-    }
-
-    public void ReplaceLudoAnyTimeListener(System.Collections.Generic.List<ILudoAnyTimeListener> newValue) {
-        var index = LudoComponentsLookup.LudoAnyTimeListener;
-        var component = (LudoAnyTimeListenerComponent)CreateComponent(index, typeof(LudoAnyTimeListenerComponent));
-        component.value = newValue;
-        ReplaceComponent(index, component);
-    }
-
-    public void AddLudoAnyTimeListener(ILudoAnyTimeListener value) {
-        var listeners = hasLudoAnyTimeListener ? ludoAnyTimeListener.value : new System.Collections.Generic.List<ILudoAnyTimeListener>();
-        listeners.Add(value);
-        ReplaceLudoAnyTimeListener(listeners);
-    }
 
     public LudoPlayerChipsListenerComponent ludoPlayerChipsListener { get { return (LudoPlayerChipsListenerComponent)GetComponent(LudoComponentsLookup.LudoPlayerChipsListener); } }
     public bool hasLudoPlayerChipsListener { get { return HasComponent(LudoComponentsLookup.LudoPlayerChipsListener); } }
 
-    public void AddLudoPlayerChipsListener(System.Collections.Generic.List<ILudoPlayerChipsListener> newValue) {
-        var index = LudoComponentsLookup.LudoPlayerChipsListener;
-        var component = (LudoPlayerChipsListenerComponent)CreateComponent(index, typeof(LudoPlayerChipsListenerComponent));
-        component.value = newValue;
-        AddComponent(index, component);
-    }
-
-    public void ReplaceLudoPlayerChipsListener(System.Collections.Generic.List<ILudoPlayerChipsListener> newValue) {
-        var index = LudoComponentsLookup.LudoPlayerChipsListener;
-        var component = (LudoPlayerChipsListenerComponent)CreateComponent(index, typeof(LudoPlayerChipsListenerComponent));
-        component.value = newValue;
-        ReplaceComponent(index, component);
-    }
-
-    public void AddLudoPlayerChipsListener(ILudoPlayerChipsListener value) {
-        var listeners = hasLudoPlayerChipsListener ? ludoPlayerChipsListener.value : new System.Collections.Generic.List<ILudoPlayerChipsListener>();
-        listeners.Add(value);
-        ReplaceLudoPlayerChipsListener(listeners);
-    }
-
     public LudoPlayerNameListenerComponent ludoPlayerNameListener { get { return (LudoPlayerNameListenerComponent)GetComponent(LudoComponentsLookup.LudoPlayerNameListener); } }
     public bool hasLudoPlayerNameListener { get { return HasComponent(LudoComponentsLookup.LudoPlayerNameListener); } }
-
-    public void AddLudoPlayerNameListener(System.Collections.Generic.List<ILudoPlayerNameListener> newValue) {
-        var index = LudoComponentsLookup.LudoPlayerNameListener;
-        var component = (LudoPlayerNameListenerComponent)CreateComponent(index, typeof(LudoPlayerNameListenerComponent));
-        component.value = newValue;
-        AddComponent(index, component);
-    }
 
     public void ReplaceLudoPlayerNameListener(System.Collections.Generic.List<ILudoPlayerNameListener> newValue) {
         var index = LudoComponentsLookup.LudoPlayerNameListener;
@@ -373,13 +180,6 @@ public sealed class LudoEntity : Entitas.Entity {
     public LudoPlayerProfilePicListenerComponent ludoPlayerProfilePicListener { get { return (LudoPlayerProfilePicListenerComponent)GetComponent(LudoComponentsLookup.LudoPlayerProfilePicListener); } }
     public bool hasLudoPlayerProfilePicListener { get { return HasComponent(LudoComponentsLookup.LudoPlayerProfilePicListener); } }
 
-    public void AddLudoPlayerProfilePicListener(System.Collections.Generic.List<ILudoPlayerProfilePicListener> newValue) {
-        var index = LudoComponentsLookup.LudoPlayerProfilePicListener;
-        var component = (LudoPlayerProfilePicListenerComponent)CreateComponent(index, typeof(LudoPlayerProfilePicListenerComponent));
-        component.value = newValue;
-        AddComponent(index, component);
-    }
-
     public void ReplaceLudoPlayerProfilePicListener(System.Collections.Generic.List<ILudoPlayerProfilePicListener> newValue) {
         var index = LudoComponentsLookup.LudoPlayerProfilePicListener;
         var component = (LudoPlayerProfilePicListenerComponent)CreateComponent(index, typeof(LudoPlayerProfilePicListenerComponent));
@@ -392,8 +192,6 @@ public sealed class LudoEntity : Entitas.Entity {
         listeners.Add(value);
         ReplaceLudoPlayerProfilePicListener(listeners);
     }
-
-    public LudoPlayerViewComponent ludoPlayerView { get { return (LudoPlayerViewComponent)GetComponent(LudoComponentsLookup.LudoPlayerView); } }
     public bool hasLudoPlayerView { get { return HasComponent(LudoComponentsLookup.LudoPlayerView); } }
 
     public void AddLudoPlayerView(Ludo.LudoPlayerViewHolder newValue) {
@@ -403,15 +201,7 @@ public sealed class LudoEntity : Entitas.Entity {
         AddComponent(index, component);
     }
 
-    public void ReplaceLudoPlayerView(Ludo.LudoPlayerViewHolder newValue) {
-        var index = LudoComponentsLookup.LudoPlayerView;
-        var component = (LudoPlayerViewComponent)CreateComponent(index, typeof(LudoPlayerViewComponent));
-        component.value = newValue;
-        ReplaceComponent(index, component);
-    }
-
     public LudoSlotsComponent ludoSlots { get { return (LudoSlotsComponent)GetComponent(LudoComponentsLookup.LudoSlots); } }
-    public bool hasLudoSlots { get { return HasComponent(LudoComponentsLookup.LudoSlots); } }
 
     public void AddLudoSlots(System.Collections.Generic.List<Ludo.LudoPlayerViewHolder> newValue) {
         var index = LudoComponentsLookup.LudoSlots;
@@ -428,7 +218,6 @@ public sealed class LudoEntity : Entitas.Entity {
     }
 
     public MySlotComponent mySlot { get { return (MySlotComponent)GetComponent(LudoComponentsLookup.MySlot); } }
-    public bool hasMySlot { get { return HasComponent(LudoComponentsLookup.MySlot); } }
 
     public void AddMySlot(int newValue) {
         var index = LudoComponentsLookup.MySlot;
@@ -452,13 +241,6 @@ public sealed class LudoEntity : Entitas.Entity {
         var component = (NotificationComponent)CreateComponent(index, typeof(NotificationComponent));
         component.value = newValue;
         AddComponent(index, component);
-    }
-
-    public void ReplaceNotification(Sfs2X.Entities.Data.ISFSObject newValue) {
-        var index = LudoComponentsLookup.Notification;
-        var component = (NotificationComponent)CreateComponent(index, typeof(NotificationComponent));
-        component.value = newValue;
-        ReplaceComponent(index, component);
     }
 
     static readonly PlayerActiveComponent playerActiveComponent = new PlayerActiveComponent();
@@ -492,13 +274,6 @@ public sealed class LudoEntity : Entitas.Entity {
         AddComponent(index, component);
     }
 
-    public void ReplacePlayerChips(float newValue) {
-        var index = LudoComponentsLookup.PlayerChips;
-        var component = (PlayerChipsComponent)CreateComponent(index, typeof(PlayerChipsComponent));
-        component.value = newValue;
-        ReplaceComponent(index, component);
-    }
-
     static readonly PlayerComponent playerComponent = new PlayerComponent();
 
     public bool isPlayer {
@@ -521,20 +296,12 @@ public sealed class LudoEntity : Entitas.Entity {
     }
 
     public PlayerIdComponent playerId { get { return (PlayerIdComponent)GetComponent(LudoComponentsLookup.PlayerId); } }
-    public bool hasPlayerId { get { return HasComponent(LudoComponentsLookup.PlayerId); } }
 
     public void AddPlayerId(string newValue) {
         var index = LudoComponentsLookup.PlayerId;
         var component = (PlayerIdComponent)CreateComponent(index, typeof(PlayerIdComponent));
         component.Value = newValue;
         AddComponent(index, component);
-    }
-
-    public void ReplacePlayerId(string newValue) {
-        var index = LudoComponentsLookup.PlayerId;
-        var component = (PlayerIdComponent)CreateComponent(index, typeof(PlayerIdComponent));
-        component.Value = newValue;
-        ReplaceComponent(index, component);
     }
 
     public PlayerNameComponent playerName { get { return (PlayerNameComponent)GetComponent(LudoComponentsLookup.PlayerName); } }
@@ -556,13 +323,6 @@ public sealed class LudoEntity : Entitas.Entity {
 
     public PlayerProfilePicComponent playerProfilePic { get { return (PlayerProfilePicComponent)GetComponent(LudoComponentsLookup.PlayerProfilePic); } }
     public bool hasPlayerProfilePic { get { return HasComponent(LudoComponentsLookup.PlayerProfilePic); } }
-
-    public void AddPlayerProfilePic(string newValue) {
-        var index = LudoComponentsLookup.PlayerProfilePic;
-        var component = (PlayerProfilePicComponent)CreateComponent(index, typeof(PlayerProfilePicComponent));
-        component.Value = newValue;
-        AddComponent(index, component);
-    }
 
     public void ReplacePlayerProfilePic(string newValue) {
         var index = LudoComponentsLookup.PlayerProfilePic;
@@ -603,16 +363,7 @@ public sealed class LudoEntity : Entitas.Entity {
         AddComponent(index, component);
     }
 
-    public void ReplacePlayerVariable(string newUserId, Sfs2X.Entities.Variables.UserVariable newValue) {
-        var index = LudoComponentsLookup.PlayerVariable;
-        var component = (PlayerVariableComponent)CreateComponent(index, typeof(PlayerVariableComponent));
-        component.userId = newUserId;
-        component.value = newValue;
-        ReplaceComponent(index, component);
-    }
-
     public PotAmountComponent potAmount { get { return (PotAmountComponent)GetComponent(LudoComponentsLookup.PotAmount); } }
-    public bool hasPotAmount { get { return HasComponent(LudoComponentsLookup.PotAmount); } }
 
     public void AddPotAmount(TMPro.TextMeshProUGUI newValue) {
         var index = LudoComponentsLookup.PotAmount;
@@ -680,22 +431,8 @@ public sealed class LudoEntity : Entitas.Entity {
         AddComponent(index, component);
     }
 
-    public void ReplaceRoomVariable(Sfs2X.Entities.Variables.RoomVariable newValue) {
-        var index = LudoComponentsLookup.RoomVariable;
-        var component = (RoomVariableComponent)CreateComponent(index, typeof(RoomVariableComponent));
-        component.value = newValue;
-        ReplaceComponent(index, component);
-    }
-
     public SlotComponent slot { get { return (SlotComponent)GetComponent(LudoComponentsLookup.Slot); } }
     public bool hasSlot { get { return HasComponent(LudoComponentsLookup.Slot); } }
-
-    public void AddSlot(int newValue) {
-        var index = LudoComponentsLookup.Slot;
-        var component = (SlotComponent)CreateComponent(index, typeof(SlotComponent));
-        component.value = newValue;
-        AddComponent(index, component);
-    }
 
     public void ReplaceSlot(int newValue) {
         var index = LudoComponentsLookup.Slot;
@@ -707,22 +444,7 @@ public sealed class LudoEntity : Entitas.Entity {
     public StartCountDownComponent startCountDown { get { return (StartCountDownComponent)GetComponent(LudoComponentsLookup.StartCountDown); } }
     public bool hasStartCountDown { get { return HasComponent(LudoComponentsLookup.StartCountDown); } }
 
-    public void AddStartCountDown(int newValue) {
-        var index = LudoComponentsLookup.StartCountDown;
-        var component = (StartCountDownComponent)CreateComponent(index, typeof(StartCountDownComponent));
-        component.value = newValue;
-        AddComponent(index, component);
-    }
-
-    public void ReplaceStartCountDown(int newValue) {
-        var index = LudoComponentsLookup.StartCountDown;
-        var component = (StartCountDownComponent)CreateComponent(index, typeof(StartCountDownComponent));
-        component.value = newValue;
-        ReplaceComponent(index, component);
-    }
-
     public TeenPattiRefsComponent teenPattiRefs { get { return (TeenPattiRefsComponent)GetComponent(LudoComponentsLookup.TeenPattiRefs); } }
-    public bool hasTeenPattiRefs { get { return HasComponent(LudoComponentsLookup.TeenPattiRefs); } }
 
     public void AddTeenPattiRefs(Refs newValue) {
         var index = LudoComponentsLookup.TeenPattiRefs;
@@ -741,29 +463,8 @@ public sealed class LudoEntity : Entitas.Entity {
     public TimeComponent time { get { return (TimeComponent)GetComponent(LudoComponentsLookup.Time); } }
     public bool hasTime { get { return HasComponent(LudoComponentsLookup.Time); } }
 
-    public void AddTime(int newValue) {
-        var index = LudoComponentsLookup.Time;
-        var component = (TimeComponent)CreateComponent(index, typeof(TimeComponent));
-        component.value = newValue;
-        AddComponent(index, component);
-    }
-
-    public void ReplaceTime(int newValue) {
-        var index = LudoComponentsLookup.Time;
-        var component = (TimeComponent)CreateComponent(index, typeof(TimeComponent));
-        component.value = newValue;
-        ReplaceComponent(index, component);
-    }
-
     public TimeoutsComponent timeouts { get { return (TimeoutsComponent)GetComponent(LudoComponentsLookup.Timeouts); } }
     public bool hasTimeouts { get { return HasComponent(LudoComponentsLookup.Timeouts); } }
-
-    public void AddTimeouts(int newValue) {
-        var index = LudoComponentsLookup.Timeouts;
-        var component = (TimeoutsComponent)CreateComponent(index, typeof(TimeoutsComponent));
-        component.Value = newValue;
-        AddComponent(index, component);
-    }
 
     public void ReplaceTimeouts(int newValue) {
         var index = LudoComponentsLookup.Timeouts;
@@ -774,13 +475,6 @@ public sealed class LudoEntity : Entitas.Entity {
 
     public TimeoutsListenerComponent timeoutsListener { get { return (TimeoutsListenerComponent)GetComponent(LudoComponentsLookup.TimeoutsListener); } }
     public bool hasTimeoutsListener { get { return HasComponent(LudoComponentsLookup.TimeoutsListener); } }
-
-    public void AddTimeoutsListener(System.Collections.Generic.List<ITimeoutsListener> newValue) {
-        var index = LudoComponentsLookup.TimeoutsListener;
-        var component = (TimeoutsListenerComponent)CreateComponent(index, typeof(TimeoutsListenerComponent));
-        component.value = newValue;
-        AddComponent(index, component);
-    }
 
     public void ReplaceTimeoutsListener(System.Collections.Generic.List<ITimeoutsListener> newValue) {
         var index = LudoComponentsLookup.TimeoutsListener;
@@ -805,28 +499,13 @@ public sealed class LudoEntity : Entitas.Entity {
         AddComponent(index, component);
     }
 
-    public void ReplaceView(Ludo.IView newValue) {
-        var index = LudoComponentsLookup.View;
-        var component = (ViewComponent)CreateComponent(index, typeof(ViewComponent));
-        component.value = newValue;
-        ReplaceComponent(index, component);
-    }
-
     public ViewIndexComponent viewIndex { get { return (ViewIndexComponent)GetComponent(LudoComponentsLookup.ViewIndex); } }
-    public bool hasViewIndex { get { return HasComponent(LudoComponentsLookup.ViewIndex); } }
 
     public void AddViewIndex(int newValue) {
         var index = LudoComponentsLookup.ViewIndex;
         var component = (ViewIndexComponent)CreateComponent(index, typeof(ViewIndexComponent));
         component.value = newValue;
         AddComponent(index, component);
-    }
-
-    public void ReplaceViewIndex(int newValue) {
-        var index = LudoComponentsLookup.ViewIndex;
-        var component = (ViewIndexComponent)CreateComponent(index, typeof(ViewIndexComponent));
-        component.value = newValue;
-        ReplaceComponent(index, component);
     }
 }
 #pragma warning restore

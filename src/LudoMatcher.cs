@@ -2,20 +2,8 @@
 
 public sealed class LudoMatcher {
 
-    public static Entitas.IAllOfMatcher<LudoEntity> AllOf(params int[] indices) {
-        return Entitas.Matcher<LudoEntity>.AllOf(indices);
-    }
-
     public static Entitas.IAllOfMatcher<LudoEntity> AllOf(params Entitas.IMatcher<LudoEntity>[] matchers) {
         return Entitas.Matcher<LudoEntity>.AllOf(matchers);
-    }
-
-    public static Entitas.IAnyOfMatcher<LudoEntity> AnyOf(params int[] indices) {
-        return Entitas.Matcher<LudoEntity>.AnyOf(indices);
-    }
-
-    public static Entitas.IAnyOfMatcher<LudoEntity> AnyOf(params Entitas.IMatcher<LudoEntity>[] matchers) {
-        return Entitas.Matcher<LudoEntity>.AnyOf(matchers);
     }
 
     static Entitas.IMatcher<LudoEntity> _matcherAnySlotListener;

@@ -38,24 +38,11 @@ public sealed partial class ScoreGamesContext : Entitas.Context<ScoreGamesEntity
     public ScoreGamesEntity SetTeenPattiRefs(Refs newValue) {
         if (hasTeenPattiRefs) {
             throw new Entitas.EntitasException("Could not set TeenPattiRefs!\n" + this + " already has an entity with TeenPattiRefsComponent!",
-                "You should check if the context already has a teenPattiRefsEntity before setting it or use context.ReplaceTeenPattiRefs().");
+                "You should check if the context already has a teenPattiRefsEntity before setting it.");
         }
         var entity = CreateEntity();
         entity.AddTeenPattiRefs(newValue);
         return entity;
-    }
-
-    public void ReplaceTeenPattiRefs(Refs newValue) {
-        var entity = teenPattiRefsEntity;
-        if (entity == null) {
-            entity = SetTeenPattiRefs(newValue);
-        } else {
-            entity.ReplaceTeenPattiRefs(newValue);
-        }
-    }
-
-    public void RemoveTeenPattiRefs() {
-        teenPattiRefsEntity.Destroy();
     }
 }
 #pragma warning restore
