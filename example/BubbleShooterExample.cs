@@ -37,12 +37,7 @@ public static class BubbleShooterExample
         SceneManager.RegisterScene("map", () => s.camera = MakeCamera(MapCameraSize));
         SceneManager.RegisterScene("game", () => BuildGame(s));
         SceneManager.LoadScene(sceneName);
-        if (s.configs != null)
-        {
-            s.server = GameServer.Start(s.configs.host, s.configs.port);
-            s.server.CreateRoom(s.configs.roomName);
-            s.server.SetRoomVariable(s.configs.roomName, "gameState", "Running");
-        }
+        if (s.configs != null) s.server = Program.StartServer(s.configs, "Running");
         return s;
     }
 
@@ -69,12 +64,7 @@ public static class BubbleShooterExample
         loading.messageText = Child(s.loadingPanel, "Message").AddComponent<TextMeshProUGUI>();
         loading.versionText = Child(s.loadingPanel, "Version").AddComponent<TextMeshProUGUI>();
 
-        s.configs = ScriptableObject.CreateInstance<ConnectionConfigs>();
-        s.configs.host = "localhost";
-        s.configs.port = 9933;
-        s.configs.zone = "ScoreGames";
-        s.configs.roomName = "bubble_shooter";
-        new GameObject("NetworkEntityService").AddComponent<NetworkEntityService>().connectionConfigs = s.configs;
+        s.configs = Program.AddNetworkService("ScoreGames", "bubble_shooter");
 
         var controller = new GameObject("ScoreGamesController").AddComponent<ScoreGamesController>();
         controller.refs = new Refs

@@ -80,9 +80,7 @@ public static class CarRaceExample
         var s = new CarRaceScene();
         SceneManager.RegisterScene(CarRaceScene.Name, () => Fill(s));
         SceneManager.LoadScene(CarRaceScene.Name);
-        s.Server = GameServer.Start(s.Configs.host, s.Configs.port);
-        s.Room = s.Server.CreateRoom(s.Configs.roomName);
-        s.Server.SetRoomVariable(s.Configs.roomName, "gameState", gameState);
+        s.Server = Program.StartServer(s.Configs, out s.Room, gameState);
         return s;
     }
 
@@ -105,12 +103,7 @@ public static class CarRaceExample
 
     static void Fill(CarRaceScene s)
     {
-        s.Configs = ScriptableObject.CreateInstance<ConnectionConfigs>();
-        s.Configs.host = "localhost";
-        s.Configs.port = 9933;
-        s.Configs.zone = "ScoreGames";
-        s.Configs.roomName = "CarRace";
-        new GameObject("NetworkEntityService").AddComponent<NetworkEntityService>().connectionConfigs = s.Configs;
+        s.Configs = Program.AddNetworkService("ScoreGames", "CarRace");
         s.Mixer = new AudioMixer();
 
         // First: the car's Start plays its engine sound through AudioManager.Instance.

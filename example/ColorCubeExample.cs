@@ -56,20 +56,13 @@ public static class ColorCubeExample
         var s = new ColorCubeScene();
         SceneManager.RegisterScene(ColorCubeScene.Name, () => Fill(s));
         SceneManager.LoadScene(ColorCubeScene.Name);
-        s.Server = GameServer.Start(s.Configs.host, s.Configs.port);
-        s.Server.CreateRoom(s.Configs.roomName);
-        s.Server.SetRoomVariable(s.Configs.roomName, "gameState", "Running");
+        s.Server = Program.StartServer(s.Configs, "Running");
         return s;
     }
 
     static void Fill(ColorCubeScene s)
     {
-        s.Configs = ScriptableObject.CreateInstance<ConnectionConfigs>();
-        s.Configs.host = "localhost";
-        s.Configs.port = 9933;
-        s.Configs.zone = "ScoreGames";
-        s.Configs.roomName = "ColorCube";
-        new GameObject("NetworkEntityService").AddComponent<NetworkEntityService>().connectionConfigs = s.Configs;
+        s.Configs = Program.AddNetworkService("ScoreGames", "ColorCube");
 
         var canvas = new GameObject("Canvas");
         s.Menu = canvas.AddComponent<MenuSelect>();

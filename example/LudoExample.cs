@@ -103,11 +103,7 @@ public static class LudoExample
 
     static void BuildObjects(LudoScene s)
     {
-        var cfg = ScriptableObject.CreateInstance<ConnectionConfigs>();
-        cfg.host = "localhost"; cfg.port = 9933; cfg.zone = "Games"; cfg.roomName = Room;
-        s.server = GameServer.Start(cfg.host, cfg.port);
-        s.server.CreateRoom(cfg.roomName);
-        Add<NetworkEntityService>("NetworkEntityService", null).connectionConfigs = cfg;
+        s.server = Program.StartServer(Program.AddNetworkService("Games", Room));
 
         var audio = Child("Audio", null);
         var characters = ScriptableObject.CreateInstance<LudoCharacterData>();

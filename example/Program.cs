@@ -1,4 +1,6 @@
 using System;
+using Sfs2X.Entities;
+using Sfs2X.Server;
 using UnityEngine;
 
 /// <summary>
@@ -26,5 +28,30 @@ public static class Program
     public static void Frames(float seconds, float step = 0.1f)
     {
         for (var t = 0f; t < seconds - 0.0001f; t += step) PlayerLoop.Frame(step);
+    }
+
+    /// <summary>Creates the scene's ConnectionConfigs (localhost:9933, the given zone and room) and the
+    /// "NetworkEntityService" object that uses it.</summary>
+    public static ConnectionConfigs AddNetworkService(string zone, string roomName)
+    {
+        var configs = ScriptableObject.CreateInstance<ConnectionConfigs>();
+        configs.host = "localhost";
+        configs.port = 9933;
+        configs.zone = zone;
+        configs.roomName = roomName;
+        new GameObject("NetworkEntityService").AddComponent<NetworkEntityService>().connectionConfigs = configs;
+        return configs;
+    }
+
+    /// <summary>Starts the server stand-in where `configs` points and creates its room, with the room
+    /// variable "gameState" set when `gameState` is given.</summary>
+    public static GameServer StartServer(ConnectionConfigs configs, string gameState = null) => StartServer(configs, out _, gameState);
+
+    public static GameServer StartServer(ConnectionConfigs configs, out Room room, string gameState = null)
+    {
+        var server = GameServer.Start(configs.host, configs.port);
+        room = server.CreateRoom(configs.roomName);
+        if (gameState != null) server.SetRoomVariable(configs.roomName, "gameState", gameState);
+        return server;
     }
 }

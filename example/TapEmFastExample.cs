@@ -91,23 +91,15 @@ public static class TapEmFastExample
         var s = new TapEmFastScene();
         SceneManager.RegisterScene(TapEmFastScene.Name, () => Fill(s));
         SceneManager.LoadScene(TapEmFastScene.Name);
-        s.Server = GameServer.Start(s.Configs.host, s.Configs.port);
-        s.Server.CreateRoom(s.Configs.roomName);
-        s.Server.SetRoomVariable(s.Configs.roomName, "gameState", gameState);
+        s.Server = Program.StartServer(s.Configs, gameState);
         return s;
     }
 
     static void Fill(TapEmFastScene s)
     {
-        s.Configs = ScriptableObject.CreateInstance<ConnectionConfigs>();
-        s.Configs.host = "localhost";
-        s.Configs.port = 9933;
-        s.Configs.zone = "ScoreGames";
-        s.Configs.roomName = "TapEmFast";
-
         var camera = new GameObject("Main Camera") { tag = "MainCamera" };
         s.Camera = camera.AddComponent<Camera>();
-        new GameObject("NetworkEntityService").AddComponent<NetworkEntityService>().connectionConfigs = s.Configs;
+        s.Configs = Program.AddNetworkService("ScoreGames", "TapEmFast");
 
         var canvas = new GameObject("Canvas");
         GameObject Panel(string name, bool active)
