@@ -104,7 +104,7 @@ public static class BubbleShooterExample
     public static void Run()
     {
         Console.WriteLine("== Camera in the scene \"map\" (its own size " + MapCameraSize + ")");
-        foreach (var (w, h) in new[] { (1080, 1920), (768, 1024), (1080, 2400) })
+        foreach (var (w, h) in new[] { (1080, 1920), (768, 1024), (1080, 2376), (1080, 2400) })
         {
             Screen.width = w;
             Screen.height = h;

@@ -72,7 +72,7 @@ namespace BubbleShooter
                     {
                         GetComponent<Camera>().orthographicSize = 15.22f;
                     }
-                    else if (aspektn == 1.98f || (aspektn >= 2f && aspektn <= 2.2))
+                    else if (aspektn == 1.98f || (aspektn >= 2f && aspektn <= 2.2f))
                     {
                         GetComponent<Camera>().orthographicSize = 15f;
                     }

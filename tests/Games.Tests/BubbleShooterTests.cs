@@ -27,6 +27,7 @@ namespace Games.Tests
         [InlineData(1200, 1920, 12.23f)]
         [InlineData(720, 1080, 11.46f)]
         [InlineData(1080, 2160, 15f)]
+        [InlineData(1080, 2376, 15f)]
         [InlineData(1080, 2280, 16f)]
         [InlineData(1080, 2340, 16.45f)]
         public void MapCameraSizeFollowsAspect(int width, int height, float size)
