@@ -232,6 +232,7 @@ public static class LudoExample
         WriteLine($"chips -> network IntVar {chips.name} = {chips.value}");
         WriteLine("notification -> ludo Notification " + ludo.GetEntities().First(e => e.hasNotification).notification.value);
         WriteLine($"user_leaved Bob -> Bob is a player: {ludo.GetEntityWithPlayerId("Bob").isPlayer}; Zed (unknown) ignored");
+        for (int i = 0; i < 4; i++) WriteLine($"seat {i}: {Seen(s.seats[i])}, left indicator {s.seats[i].playerLeftIndicator.activeSelf}");
         var popup = s.seats[2].messagePopup;
         var shown = $"{popup.activeSelf}, {popup.GetComponent<Image>().sprite.name}";
         Program.Frames(2.1f);

@@ -192,6 +192,7 @@ public sealed class LudoEntity : Entitas.Entity {
         listeners.Add(value);
         ReplaceLudoPlayerProfilePicListener(listeners);
     }
+    public LudoPlayerViewComponent ludoPlayerView { get { return (LudoPlayerViewComponent)GetComponent(LudoComponentsLookup.LudoPlayerView); } }
     public bool hasLudoPlayerView { get { return HasComponent(LudoComponentsLookup.LudoPlayerView); } }
 
     public void AddLudoPlayerView(Ludo.LudoPlayerViewHolder newValue) {

@@ -44,9 +44,9 @@ namespace Ludo
                     LudoEntity ludoEntity = _contexts.ludo.GetEntityWithPlayerId(username);
                     // A leave notice for an unknown user is ignored.
                     if (ludoEntity == null) break;
-                    // The entity is kept, only its player flag is cleared, so the id lookup still
-                    // finds it afterwards.
-                    ludoEntity.isPlayer = false;
+                    // The entity is kept (its player flag is cleared and its seat emptied), so the
+                    // id lookup still finds it afterwards.
+                    RemovePlayer(username);
                     break;
 
                 case "send_emoji":
@@ -109,7 +109,9 @@ namespace Ludo
         protected override void RemovePlayer(string userId)
         {
             var entity = _contexts.ludo.GetEntityWithPlayerId(userId);
-            if (entity != null) entity.isPlayer = false;
+            if (entity == null) return;
+            entity.isPlayer = false;
+            if (entity.hasLudoPlayerView) entity.ludoPlayerView.value.SetPlayer(false);
         }
 
         protected override void RoomJoined()

@@ -155,6 +155,8 @@ namespace Games.Tests
             Assert.Equal("hello", Ludo.GetEntities().Single(e => e.hasNotification).notification.value.GetUtfString("text"));
             Assert.False(Ludo.GetEntityWithPlayerId("Bob").isPlayer);
             Assert.True(Ludo.GetEntityWithPlayerId("Alice").isPlayer);
+            Assert.Equal(new[] { s.MyName, null, "Alice", null }, s.seats.Select(Shown));
+            Assert.Equal(new[] { false, true, false }, s.seats.Take(3).Select(seat => seat.playerLeftIndicator.activeSelf));
             Assert.True(s.seats[2].messagePopup.activeSelf);
             Assert.Equal("laugh", s.seats[2].messagePopup.GetComponent<Image>().sprite.name);
             Program.Frames(2.1f);
@@ -202,11 +204,13 @@ namespace Games.Tests
         [Fact]
         public void PlayerLeavingTheRoomIsNoLongerAPlayer()
         {
-            Seated();
+            var s = Seated();
             Server.RemoveUser(LudoScene.Room, "Alice");
             PlayerLoop.Frame(0.1f);
 
             Assert.False(Ludo.GetEntityWithPlayerId("Alice").isPlayer);
+            Assert.Equal(new[] { s.MyName, "Bob", null, null }, s.seats.Select(Shown));
+            Assert.True(s.seats[2].playerLeftIndicator.activeSelf);
         }
 
         [Fact]
