@@ -353,10 +353,16 @@ public static class CarRaceExample
         WriteLine($"waiting-room toggle off: listener volume {AudioListener.volume}");
         s.StartMenu.Back();
 
-        WriteLine("-- job 1: the server sets the room \"Running\"; Play loads level1");
+        WriteLine("-- job 1: the server sets the room \"Running\"");
         s.Server.SetRoomVariable(s.Configs.roomName, "gameState", "Running");
         Step();
-        WriteLine($"room \"{State()}\": waiting room {s.WaitingRoom.activeSelf} (read once, 0.5 s in)");
+        WriteLine($"room \"{State()}\": waiting room {s.WaitingRoom.activeSelf}, gameplay UI {s.GamePlayUI.activeSelf}, timer {s.TimerText.text}");
+        Program.Frames(1);
+        string ticked = s.TimerText.text;
+        s.Server.SetRoomVariable(s.Configs.roomName, "gameState", "Running");
+        Program.Frames(1);
+        WriteLine($"1 s later: timer {ticked}; \"Running\" again, 1 s later: timer {s.TimerText.text}");
+        WriteLine("-- job 1: Play loads level1 in the running room");
         s.Ui.play();
         Program.Frames(0.5f);
         WriteLine($"0.5 s in: gameplay UI {s.GamePlayUI.activeSelf}");
@@ -488,6 +494,8 @@ public static class CarRaceExample
         Step();
         WriteLine($"shield collider: enemy car removed {!enemy}, coin kept {(bool)coin}, game over {s.Ui.gameOver}; (the magnet field: job 3)");
         s.Hit(s.Player, coin);
+        Step();
+        WriteLine($"this round's first coin: coins {CoinsScript.Coins}, server got {Last(s)}");
 
         WriteLine("-- job 5: the round timer runs out");
         Drive(s, 110, 0.5f);

@@ -184,11 +184,14 @@ public static class TapEmFastExample
 
     public static void Run()
     {
-        var s = Build();
+        var s = Build("Waiting");
         PlayerLoop.Frame(0.1f);
         Console.WriteLine("-- job 1 and 2: start");
         Console.WriteLine($"waiting room shown: {s.WaitingRoom.activeSelf}, camera colour {s.Camera.backgroundColor}, outer circle {s.OuterCircle.color}");
-        Program.Frames(0.5f);
+        Program.Frames(1.1f);
+        Console.WriteLine($"1.2 s, room \"Waiting\" -> waiting room shown: {s.WaitingRoom.activeSelf}, game running: {s.Ui.isGameRunning}");
+        s.Server.SetRoomVariable(s.Configs.roomName, "gameState", "Running");
+        PlayerLoop.Frame(0.1f);
         Console.WriteLine($"room \"Running\" -> waiting room shown: {s.WaitingRoom.activeSelf}, game running: {s.Ui.isGameRunning}");
 
         Console.WriteLine("-- job 2: the plane orbits the centre");

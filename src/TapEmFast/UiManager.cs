@@ -9,7 +9,7 @@ namespace TapEmFast
     /// The round's UI and score: waits in the waiting room until the room runs, counts the taps
     /// and sends the score to the server as ScoreGameOver messages.
     /// </summary>
-    public class UiManager : MonoBehaviour
+    public class UiManager : MonoBehaviour, IScoreGamesAnyGameStateListener
     {
         public static UiManager Instance { get; private set; }
 
@@ -19,6 +19,7 @@ namespace TapEmFast
         public Text scoreText;
 
         private int score;
+        private ScoreGamesEntity _gameStateListener;
 
         private void Awake()
         {
@@ -29,17 +30,29 @@ namespace TapEmFast
         {
             waitingRoomUI.SetActive(true);
             failPanel.SetActive(false);
-            // As car_race's menu: the room's game state is read half a second in.
+            // As car_race's menu: the room's game state is read half a second in, then followed.
             Invoke("GetNotificationEntity", 0.5f);
         }
 
         void GetNotificationEntity()
         {
-            if (Contexts.sharedInstance.scoreGames.roomEntity.gameState.value == "Running")
+            _gameStateListener = Contexts.sharedInstance.scoreGames.CreateEntity();
+            _gameStateListener.AddScoreGamesAnyGameStateListener(this);
+            OnAnyGameState(null, Contexts.sharedInstance.scoreGames.roomEntity.gameState.value);
+        }
+
+        public void OnAnyGameState(ScoreGamesEntity entity, string value)
+        {
+            if (value == "Running")
             {
                 isGameRunning = true;
                 waitingRoomUI.SetActive(false);
             }
+        }
+
+        private void OnDestroy()
+        {
+            _gameStateListener?.Destroy();
         }
 
         /// <summary>

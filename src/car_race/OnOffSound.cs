@@ -39,16 +39,16 @@ namespace car_race
         // Update is called once per frame
         void Update()
         {
-            // 3, written by OnSFX, drives the SFX mixer parameter to -80. 4 in the float key,
-            // written by OffSFX, drives it to 20. Any other value leaves the mixer as it is.
-            if (PlayerPrefs.GetInt("sfx") == 3 || PlayerPrefs.GetFloat("SFX") == 3)
+            // 4, written by OffSFX, drives the SFX mixer parameter to -80. 3, written by OnSFX,
+            // drives it to 20. Any other value leaves the mixer as it is.
+            if (PlayerPrefs.GetInt("sfx") == 4 || PlayerPrefs.GetFloat("SFX") == 4)
             {
                 SFX(-80);
                 volumee = -75;
                 onSFX.SetActive(false);
                 offSFX.SetActive(true);
             }
-            else if (PlayerPrefs.GetInt("sfx") == 3 || PlayerPrefs.GetFloat("SFX") == 4)
+            else if (PlayerPrefs.GetInt("sfx") == 3 || PlayerPrefs.GetFloat("SFX") == 3)
             {
                 SFX(20);
                 volumee = 20;

@@ -44,6 +44,7 @@ namespace car_race
             dShop = GetComponent<DoubleBar>();
             shShop = GetComponent<ShieldBar>();
             Instance = this;
+            CoinsScript.Coins = 0;
             // gameOver stays true until StartGame runs, which keeps offSpawn inactive.
             gameOver = true;
             sound.SetActive(true);

@@ -8,7 +8,7 @@ namespace car_race
     /// Switches between the waiting room, main menu and gameplay UI, and sends the player's score
     /// to the server as a ScoreGameOver message.
     /// </summary>
-    public class menu : MonoBehaviour
+    public class menu : MonoBehaviour, IScoreGamesAnyGameStateListener
 	{
         public Text coins;
         public Text bestScore;
@@ -25,6 +25,8 @@ namespace car_race
 
         public Timer timerTxtBinder;
 
+        private ScoreGamesEntity _gameStateListener;
+
         private void Awake()
         {
             // Instance is set in Awake, so other components can already use it from their own
@@ -39,16 +41,30 @@ namespace car_race
             GamePlayUI.SetActive(false);
             MainMenuUI.SetActive(true);
             // Waits half a second before reading the room's game state. If the room already
-            // reports "Running", play starts without the start signal.
+            // reports "Running", play starts without the start signal; from then on the start
+            // signal is a later change of the game state to "Running".
             Invoke("GetNotificationEntity", 0.5f);
         }
 
         void GetNotificationEntity()
         {
+            _gameStateListener = Contexts.sharedInstance.scoreGames.CreateEntity();
+            _gameStateListener.AddScoreGamesAnyGameStateListener(this);
             if (Contexts.sharedInstance.scoreGames.roomEntity.gameState.value == "Running")
             {
                 running();
             }
+        }
+
+        public void OnAnyGameState(ScoreGamesEntity entity, string value)
+        {
+            if (value == "Running") running();
+        }
+
+        // The listener goes with the scene, so a reloaded scene's signal reaches only its own menu.
+        private void OnDestroy()
+        {
+            _gameStateListener?.Destroy();
         }
 
         void Levels(string level)

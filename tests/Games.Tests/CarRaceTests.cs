@@ -70,15 +70,25 @@ namespace Games.Tests
         }
 
         [Fact]
-        public void RoomNotRunningAtHalfASecondKeepsTheWaitingRoom()
+        public void RoomTurningRunningLaterStartsTheRaceOnceInTheLoadedSceneOnly()
         {
             var s = Load("Waiting");
-            s.Server.SetRoomVariable(s.Configs.roomName, "gameState", "Running");
-            Program.Frames(2);
-            Assert.Equal("Running", Contexts.sharedInstance.scoreGames.roomEntity.gameState.value);
+            var replaced = s.Menu;
+            s.Ui.play();
+            Program.Frames(1);
             Assert.True(s.WaitingRoom.activeSelf);
-            Assert.False(s.GamePlayUI.activeSelf);
             Assert.Null(s.TimerText.text);
+
+            s.Server.SetRoomVariable(s.Configs.roomName, "gameState", "Running");
+            PlayerLoop.Frame(0.1f);
+            Assert.True(s.GamePlayUI.activeSelf);
+            Assert.False(s.WaitingRoom.activeSelf);
+            Assert.False(replaced.isGameRunning);
+            Program.Frames(1);
+            Assert.Equal("1:59", s.TimerText.text);
+            s.Server.SetRoomVariable(s.Configs.roomName, "gameState", "Running");
+            Program.Frames(1);
+            Assert.Equal("1:58", s.TimerText.text);
         }
 
         [Fact]
@@ -216,6 +226,17 @@ namespace Games.Tests
             Assert.Equal(new[] { (1f, false), (1f, true) }, s.Scores);
             Program.Frames(17);
             Assert.Equal(0f, s.Track.speed);
+
+            s.Ui.ButtonsLevel(CarRaceScene.Name);
+            Program.Frames(0.6f);
+            s.Ui.StartGame();
+            Pick(s, "coin");
+            Assert.Equal((1f, false), s.Scores[^1]);
+            s.Hit(s.CarBody, s.OnRoad("Enemy Car"));
+            PlayerLoop.Frame(0.1f);
+            Assert.Equal((1f, true), s.Scores[^1]);
+            Assert.Equal("1", s.FinalCoins.text);
+            Assert.Equal(9, PlayerPrefs.GetInt("coin"));
         }
 
         [Fact]
@@ -345,8 +366,8 @@ namespace Games.Tests
             Assert.All(effects, a => Assert.Equal(0f, a.volume));
             Assert.True(s.SoundOff.activeSelf);
             Assert.False(s.SoundOn.activeSelf);
-            Assert.Equal(20f, s.MixerValue("SFX"));
-            Assert.True(s.OnOff.onSFX.activeSelf);
+            Assert.Equal(-80f, s.MixerValue("SFX"));
+            Assert.Equal((false, true), (s.OnOff.onSFX.activeSelf, s.OnOff.offSFX.activeSelf));
 
             s.SoundToggle.isOn = true;
             PlayerLoop.Frame(0.1f);
@@ -354,8 +375,8 @@ namespace Games.Tests
             Assert.Equal((1, 3), (PlayerPrefs.GetInt("audio"), PlayerPrefs.GetInt("sfx")));
             Assert.All(effects, a => Assert.Equal(1f, a.volume));
             Assert.True(s.SoundOn.activeSelf);
-            Assert.Equal(-80f, s.MixerValue("SFX"));
-            Assert.True(s.OnOff.offSFX.activeSelf);
+            Assert.Equal(20f, s.MixerValue("SFX"));
+            Assert.Equal((true, false), (s.OnOff.onSFX.activeSelf, s.OnOff.offSFX.activeSelf));
 
             s.WaitingSoundToggle.isOn = false;
             Assert.Equal(0f, AudioListener.volume);

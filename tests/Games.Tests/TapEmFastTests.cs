@@ -142,6 +142,15 @@ namespace Games.Tests
             Assert.Equal("0", s.Score.text);
             Assert.False(s.FailPanel.activeSelf);
             Assert.Empty(s.Scores);
+
+            s.Server.SetRoomVariable(s.Configs.roomName, "gameState", "Running");
+            PlayerLoop.Frame(0.1f);
+            Assert.False(s.WaitingRoom.activeSelf);
+            ScoringTap(s);
+            Assert.Equal("1", s.Score.text);
+            s.Server.SetRoomVariable(s.Configs.roomName, "gameState", "Running");
+            PlayerLoop.Frame(0.1f);
+            Assert.Equal((true, false, "1"), (s.Ui.isGameRunning, s.WaitingRoom.activeSelf, s.Score.text));
         }
 
         [Theory]
