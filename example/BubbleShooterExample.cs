@@ -135,8 +135,8 @@ public static class BubbleShooterExample
         Console.WriteLine("after 1 s the timer shows " + s.timerText.text);
         Quietly(59);
         Console.WriteLine("after 60 s: " + s.timerText.text);
-        Quietly(60);
-        Console.WriteLine("after 120 s: " + s.timerText.text + "; the next tick:");
+        Quietly(59);
+        Console.WriteLine("after 119 s: " + s.timerText.text + "; the next tick:");
         Program.Frames(1f);
         Program.Frames(5f, 1f);
         Console.WriteLine($"5 s later the timer still shows {s.timerText.text}; loading panel {(s.loadingPanel.activeSelf ? "shown" : "hidden")}");

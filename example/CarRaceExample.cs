@@ -351,6 +351,12 @@ public static class CarRaceExample
         WriteLine($"sound on: {Sound()}");
         s.WaitingSoundToggle.isOn = false;
         WriteLine($"waiting-room toggle off: listener volume {AudioListener.volume}");
+        s.Ui.ButtonsLevel(CarRaceScene.Name);
+        Program.Frames(0.6f);
+        s.StartMenu.Option();
+        Step();
+        WriteLine($"level1 loaded again, options: prefs master {PlayerPrefs.GetFloat("master")} sfx {PlayerPrefs.GetInt("sfx")}, " +
+                  $"mixer Master {s.MixerValue("Master")} SFX {s.MixerValue("SFX")}, SFX icons on/off {Lit(new[] { s.OnOff.onSFX, s.OnOff.offSFX })}");
         s.StartMenu.Back();
 
         WriteLine("-- job 1: the server sets the room \"Running\"");

@@ -6,6 +6,7 @@ using Sfs2X.Server;
 using TapEmFast;
 using UnityEngine;
 using UnityEngine.Audio;
+using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
@@ -18,7 +19,8 @@ public class TapEmFastScene
     public UiManager Ui;
     public Controller Game;
     public TapEmFast.Plane Plane;
-    public GameObject Centre, TurnHolder, WaitingRoom, FailPanel, PauseScreen, SoundPanel;
+    public GameObject Centre, TurnHolder, WaitingRoom, FailPanel, PauseScreen, SoundPanel, PauseButton, ResumeButton;
+    public EventSystem Events;
     public List<GameObject> Turns;
     public List<Color> CameraColors;
     public Text Score;
@@ -67,6 +69,16 @@ public class TapEmFastScene
     {
         Game.gameObject.SendMessage("OnTriggerEnter2D", marker.GetComponent<Collider2D>());
         Game.gameObject.SendMessage("OnTriggerStay2D", marker.GetComponent<Collider2D>());
+    }
+
+    /// <summary>A press on a UI button, which the button answers with `click`, and the next frame.</summary>
+    public void Press(GameObject button, Action click)
+    {
+        Events.pointerOver = button;
+        Input.PressMouseButton(0);
+        click();
+        PlayerLoop.Frame(0.05f);
+        Events.pointerOver = null;
     }
 
     public void Leave(GameObject marker) => Game.gameObject.SendMessage("OnTriggerExit2D", marker.GetComponent<Collider2D>());
@@ -122,6 +134,12 @@ public static class TapEmFastExample
         s.Ui.scoreText = s.Score;
         s.Pause = canvas.AddComponent<PauseGame>();
         s.Pause.pauseScreen = s.PauseScreen;
+        s.PauseButton = Panel("PauseButton", true);
+        s.PauseButton.AddComponent<Button>();
+        s.ResumeButton = new GameObject("ResumeButton");
+        s.ResumeButton.transform.SetParent(s.PauseScreen.transform);
+        s.ResumeButton.AddComponent<Button>();
+        s.Events = new GameObject("EventSystem").AddComponent<EventSystem>();
         s.SoundMenu = canvas.AddComponent<OpenSoundPanel>();
         s.SoundMenu.Soundpanal = s.SoundPanel;
         var mute = Panel("MuteToggle", true);
@@ -200,12 +218,12 @@ public static class TapEmFastExample
         Console.WriteLine($"speed {speed} deg/s: angle {before:F1} -> {s.PlaneAngle:F1} after 1 s");
 
         Console.WriteLine("-- job 3: pause");
-        s.Pause.PauseBtn();
+        s.Press(s.PauseButton, s.Pause.PauseBtn);
         before = s.PlaneAngle;
         Program.Frames(1f);
         Console.WriteLine($"paused: time scale {Time.timeScale}, pause screen {s.PauseScreen.activeSelf}, angle {before:F1} -> {s.PlaneAngle:F1}");
-        s.Pause.ResumeBtn();
-        Console.WriteLine($"resumed: time scale {Time.timeScale}, pause screen {s.PauseScreen.activeSelf}");
+        s.Press(s.ResumeButton, s.Pause.ResumeBtn);
+        Console.WriteLine($"resumed: time scale {Time.timeScale}, pause screen {s.PauseScreen.activeSelf}; the presses were no miss: fail sound {s.FailSound.isPlaying}, game over {s.Ui.isGameover}");
 
         Console.WriteLine("-- job 1: taps");
         for (int i = 0; i < 2; i++)
@@ -248,9 +266,13 @@ public static class TapEmFastExample
         Console.WriteLine($"pause Theme: paused {theme.source.isPaused}");
         s.Sounds.Play("Drums");
         var first = s.Sounds;
+        s.MuteToggle.isOn = true;
         SceneManager.LoadScene(TapEmFastScene.Name);
         PlayerLoop.Frame(0.1f);
         Console.WriteLine($"scene loaded again: its AudioManager removed itself: {!s.Sounds}, the first kept: {AudioManager.instance == first}");
+        Console.WriteLine($"muted before the load: audio paused {AudioListener.pause}, mute toggle on {s.MuteToggle.isOn}");
+        s.MuteToggle.isOn = false;
+        Console.WriteLine($"mute off: audio paused {AudioListener.pause}");
         s.Server.Stop();
     }
 

@@ -35,10 +35,10 @@ namespace BubbleShooter
                 // For example, a finalTime of 119 shows "1:59".
                 var minute = Mathf.Floor(finalTime / 60);
                 var second = Mathf.RoundToInt(finalTime % 60);
-                label.text = minute.ToString() + ":" + second.ToString();
+                label.text = minute.ToString() + ":" + second.ToString("00");
                 print(minute.ToString() + ":" + second.ToString() + " :: " + finalTime.ToString());
-                // The round ends only on the tick that takes finalTime below zero.
-                if (finalTime < 0)
+                // The round ends on the tick that takes finalTime to zero.
+                if (finalTime <= 0)
                 {
                     isGameStart = false;
                     CancelInvoke("canculateTime");

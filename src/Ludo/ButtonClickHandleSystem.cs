@@ -31,10 +31,10 @@ namespace Ludo
                 // afterwards.
                 AudioService.Singleton.Play(SoundType.ButtonClick, 0f);
                 var buttonType = (ButtonType) entity.buttonClick.value;
-                var networkEntity = _contexts.network.CreateEntity();
                 
-                // BackToLobby marks the new network entity as a leave-room command.
-                networkEntity.isLeaveRoomCommand = buttonType == ButtonType.BackToLobby || _contexts.network.CreateEntity().isLeaveRoomCommand;
+                // BackToLobby makes a network entity that is a leave-room command; other clicks make none.
+                if (buttonType == ButtonType.BackToLobby)
+                    _contexts.network.CreateEntity().isLeaveRoomCommand = true;
                 entity.isDestroy = true;
             });
         }

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
 namespace TapEmFast
@@ -49,7 +50,8 @@ namespace TapEmFast
                 UiManager.Instance.waitingRoomUI.SetActive(false);
             }
             bool tapped = false;
-            tapped = Input.GetMouseButtonDown(0);
+            // A press on a UI button (pause, sound) is no tap.
+            tapped = Input.GetMouseButtonDown(0) && !EventSystem.current.IsPointerOverGameObject();
             // Taps count only while the game runs and no miss has happened yet.
             if (UiManager.Instance.isGameRunning && tapped && play )
             {

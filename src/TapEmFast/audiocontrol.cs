@@ -11,12 +11,14 @@ namespace TapEmFast
 
         void Start()
         {
-           
+            // AudioListener.pause outlives the scene: a reloaded scene starts from it.
+            isMuted = AudioListener.pause;
+            toggle.SetIsOnWithoutNotify(isMuted);
         }
 
        
         /// <summary>
-        /// Pauses or resumes all listener audio. The mute state starts unmuted on each load.
+        /// Pauses or resumes all listener audio.
         /// </summary>
         public void toggleGameSound()
         {

@@ -20,15 +20,14 @@ namespace car_race
         {
             GameOver[0].SetActive(false);
             GameOver[1].SetActive(true);
-            // Re-enables a buy button only when coins strictly exceed the price. At equality the
-            // button keeps whatever state it had.
-            if (CoinsScript.AllCoins > MagnetShop.Instance.money * 2)
+            // Re-enables a buy button when the coins cover the price.
+            if (CoinsScript.AllCoins >= MagnetShop.Instance.money * 2)
                 MagnetShop.Instance.offbutton.enabled = true;
 
-            if (CoinsScript.AllCoins > ShieldShop.Instance.money * 2)
+            if (CoinsScript.AllCoins >= ShieldShop.Instance.money * 2)
                 ShieldShop.Instance.offbutton.enabled = true;
 
-            if (CoinsScript.AllCoins > CoinShop.Instance.money * 2) CoinShop.Instance.offbutton.enabled = true;
+            if (CoinsScript.AllCoins >= CoinShop.Instance.money * 2) CoinShop.Instance.offbutton.enabled = true;
         }
 
         public void BackButton()

@@ -29,8 +29,7 @@ namespace car_race
         void OnCollisionEnter2D(Collision2D col)
         {
             Debug.LogError("==========> MagnetField : Car CollisionEnter : name===> " + col.gameObject.name);
-            // Tests this object's own tag, not the tag of the other collider.
-            if (this.gameObject.tag == "coin")
+            if (col.gameObject.tag == "coin")
             {
                 carController.Instance.magnetPowerUp = true;
             }

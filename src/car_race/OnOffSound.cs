@@ -24,11 +24,11 @@ namespace car_race
         {
             PlayerPrefs.GetInt("music");
             PlayerPrefs.GetFloat("Music");
-            // Every start overwrites "sfx", "SFX" and "master" with 1. Neither branch in Update
-            // then applies until OnSFX or OffSFX stores 3 or 4.
-            PlayerPrefs.SetInt("sfx", 1);
-            PlayerPrefs.SetFloat("SFX", 1);
-            PlayerPrefs.SetFloat("master", 1);
+            // A start stores 1 under "sfx", "SFX" and "master" only where nothing is saved yet.
+            // Neither branch in Update applies until OnSFX or OffSFX stores 3 or 4.
+            PlayerPrefs.SetInt("sfx", PlayerPrefs.GetInt("sfx", 1));
+            PlayerPrefs.SetFloat("SFX", PlayerPrefs.GetFloat("SFX", 1));
+            PlayerPrefs.SetFloat("master", PlayerPrefs.GetFloat("master", 1));
 
             PlayerPrefs.GetInt("sfx");
             PlayerPrefs.GetFloat("SFX");

@@ -5,7 +5,7 @@ namespace car_race
 {
     /// <summary>
     /// The round countdown that menu.Levels starts. It shows the time left as m:s once a second
-    /// (119 shows "1:59") and ends the game through menu.gameComplete when it runs out.
+    /// (119 shows "1:59", 65 "1:05") and ends the game through menu.gameComplete when it runs out.
     /// </summary>
     public class Timer : MonoBehaviour
     {
@@ -42,7 +42,7 @@ namespace car_race
         {
             var minute = Mathf.Floor(totalTime / 60);
             var second = Mathf.RoundToInt(totalTime % 60);
-            timerText.text = minute.ToString() + ":" + second.ToString();
+            timerText.text = minute.ToString() + ":" + second.ToString("00");
         }
     }
 }

@@ -51,7 +51,7 @@ namespace car_race
         {
             // The coroutine runs up to its first yield right here, so AudioManager.Instance must
             // already exist.
-            StartCoroutine(EngineSound());
+            StartCoroutine("EngineSound");
 
             // Instance is assigned in Start, so it is only available after this component's Start
             // has run.
@@ -123,7 +123,8 @@ namespace car_race
 
                 Destroy(col.gameObject);
 
-                StartCoroutine(Shield());
+                StopCoroutine("Shield");
+                StartCoroutine("Shield");
             }
             if (col.gameObject.tag == "Magnet")
             {
@@ -131,7 +132,8 @@ namespace car_race
 
                 Destroy(col.gameObject);
 
-                StartCoroutine(Magnet());
+                StopCoroutine("Magnet");
+                StartCoroutine("Magnet");
             }
             if (col.gameObject.tag == "Double")
             {
@@ -139,7 +141,8 @@ namespace car_race
 
                 Destroy(col.gameObject);
 
-                StartCoroutine(DoubleCoins());
+                StopCoroutine("DoubleCoins");
+                StartCoroutine("DoubleCoins");
             }
 
             if (col.gameObject.tag == "coin")
@@ -157,8 +160,7 @@ namespace car_race
             }
         }
         /// <summary>
-        /// A second pickup during a shield starts another coroutine. The first one to finish clears
-        /// the shield while the other is still running.
+        /// A second pickup during a shield starts it again for the whole duration.
         /// </summary>
         public IEnumerator Shield()
         {

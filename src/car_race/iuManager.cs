@@ -98,7 +98,7 @@ namespace car_race
             if (PlayerPrefs.GetInt("Highscore") < (int)Score.Instance.scoreLevel)
                 PlayerPrefs.SetInt("Highscore", (int)Score.Instance.scoreLevel);
 
-            StopCoroutine(carController.Instance.EngineSound());
+            carController.Instance.StopCoroutine("EngineSound");
 
             sound.SetActive(false);
         }

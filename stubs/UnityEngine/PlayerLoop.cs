@@ -130,7 +130,7 @@ namespace UnityEngine
 
         static void Run(Action a) => Run(() => { a(); return 0; });
 
-        static MethodInfo Find(Type type, string name, int args)
+        internal static MethodInfo Find(Type type, string name, int args)
         {
             if (methods.TryGetValue((type, name, args), out var m)) return m;
             for (var t = type; t != null && m == null; t = t.BaseType)
@@ -208,6 +208,7 @@ namespace UnityEngine
     {
         internal MonoBehaviour owner;
         internal IEnumerator routine;
+        internal string methodName;
         internal bool done;
         int yieldFrame;
         double until;
@@ -264,6 +265,20 @@ namespace UnityEngine
             PlayerLoop.coroutines.Add(c);
             c.Step();
             return c;
+        }
+
+        // Started by name (any access), as Unity does; only such a start can be stopped by name.
+        public Coroutine StartCoroutine(string methodName)
+        {
+            var c = StartCoroutine((IEnumerator)PlayerLoop.Find(GetType(), methodName, 0).Invoke(this, null));
+            if (c != null) c.methodName = methodName;
+            return c;
+        }
+
+        public void StopCoroutine(string methodName)
+        {
+            foreach (var c in PlayerLoop.coroutines)
+                if (ReferenceEquals(c.owner, this) && c.methodName == methodName) c.done = true;
         }
 
         public void StopCoroutine(IEnumerator routine)

@@ -1,4 +1,4 @@
-// Plain stand-in for the Unity engine: UI widgets, UnityEvent and TextMeshPro text (state only, nothing is drawn).
+// Plain stand-in for the Unity engine: UI widgets, the UI event system, UnityEvent and TextMeshPro text (state only, nothing is drawn).
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -55,6 +55,24 @@ namespace UnityEngine.UI
                 onValueChanged.Invoke(value);
             }
         }
+
+        public void SetIsOnWithoutNotify(bool value) => _isOn = value;
+    }
+}
+
+namespace UnityEngine.EventSystems
+{
+    // The scene's UI event system. No UI is laid out to raycast against: the host says which UI object
+    // the pointer is over.
+    public class EventSystem : Behaviour
+    {
+        public static EventSystem current { get; private set; }
+        public GameObject pointerOver { get; set; }
+
+        void OnEnable() => current = this;
+        void OnDisable() { if (current == this) current = null; }
+
+        public bool IsPointerOverGameObject() => pointerOver;
     }
 }
 

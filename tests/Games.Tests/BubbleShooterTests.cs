@@ -61,7 +61,7 @@ namespace Games.Tests
             Assert.Equal("1:59", s.timerText.text);
 
             Program.Frames(125, 1f);
-            Assert.Equal(-1, s.timer.finalTime);
+            Assert.Equal(0, s.timer.finalTime);
             Assert.True(s.loadingPanel.activeSelf);
             var message = Assert.Single(GameOvers()).Parameters;
             Assert.Equal(4200f, message.GetFloat("score"));
@@ -69,15 +69,13 @@ namespace Games.Tests
         }
 
         [Fact]
-        public void RoundEndsOnTheTickBelowZeroNotAtZero()
+        public void RoundEndsOnTheTickThatShowsZero()
         {
             var s = Game();
             s.timer.finalTime = 1;
             s.timer.StartTimer();
             Program.Frames(1.5f);
-            Assert.Equal("0:0", s.timerText.text);
-            Assert.Empty(GameOvers());
-            Program.Frames(1f);
+            Assert.Equal("0:00", s.timerText.text);
             Assert.Single(GameOvers());
         }
 

@@ -64,7 +64,7 @@ namespace Games.Tests
             Assert.True(s.GamePlayUI.activeSelf);
             Assert.False(s.MainMenu.activeSelf);
             Assert.False(s.WaitingRoom.activeSelf);
-            Assert.Equal("2:0", s.TimerText.text);
+            Assert.Equal("2:00", s.TimerText.text);
             Program.Frames(1);
             Assert.Equal("1:59", s.TimerText.text);
         }
@@ -250,9 +250,9 @@ namespace Games.Tests
             Pick(s, "coin");
             Program.Frames(2.8f);
             Assert.False(s.Ui.gameOver);
-            Assert.Equal("0:1", s.TimerText.text);
+            Assert.Equal("0:01", s.TimerText.text);
             Program.Frames(0.2f);
-            Assert.Equal("0:0", s.TimerText.text);
+            Assert.Equal("0:00", s.TimerText.text);
             Assert.True(s.Ui.gameOver);
             Assert.False(s.Engine2.isPlaying);
             Assert.True(s.LoadingPanel.activeSelf);
@@ -313,9 +313,9 @@ namespace Games.Tests
         }
 
         [Theory]
-        [InlineData(5, false)]
-        [InlineData(6, true)]
-        public void BuyButtonOffBelowThePriceComesBackFromTheShopMenuOnlyAboveIt(int coins, bool enabled)
+        [InlineData(4, false)]
+        [InlineData(5, true)]
+        public void BuyButtonOffBelowThePriceComesBackFromTheShopMenuAtThePrice(int coins, bool enabled)
         {
             PlayerPrefs.SetInt("coin", 5);
             var s = Race();
@@ -381,6 +381,12 @@ namespace Games.Tests
             s.WaitingSoundToggle.isOn = false;
             Assert.Equal(0f, AudioListener.volume);
             Assert.True(s.SoundOff.activeSelf);
+            s.Ui.ButtonsLevel(CarRaceScene.Name);
+            PlayerLoop.Frame(0.1f);
+            s.StartMenu.Option();
+            PlayerLoop.Frame(0.1f);
+            Assert.Equal(-80f, s.MixerValue("SFX"));
+            Assert.Equal((false, true), (s.OnOff.onSFX.activeSelf, s.OnOff.offSFX.activeSelf));
         }
 
         [Fact]
@@ -417,6 +423,14 @@ namespace Games.Tests
             Assert.True(s.Setting.buttons[0].activeSelf);
             Assert.Equal(-70f, s.MixerValue("Master"));
             Assert.Equal((1, 1f, -70f), (PlayerPrefs.GetInt("volume"), PlayerPrefs.GetFloat("Master"), PlayerPrefs.GetFloat("master")));
+            for (int i = 0; i < 2; i++)
+            {
+                s.Ui.ButtonsLevel(CarRaceScene.Name);
+                PlayerLoop.Frame(0.1f);
+                s.StartMenu.Option();
+                PlayerLoop.Frame(0.1f);
+            }
+            Assert.Equal(-70f, s.MixerValue("Master"));
         }
 
         [Fact]

@@ -75,14 +75,15 @@ namespace Games.Tests
         public void MenusPauseShowPanelsMuteQuitAndOpenTheLink()
         {
             var s = Play();
-            s.Pause.PauseBtn();
+            s.Press(s.PauseButton, s.Pause.PauseBtn);
             float angle = s.PlaneAngle;
             Program.Frames(1f);
             Assert.Equal(angle, s.PlaneAngle, 3);
             Assert.True(s.PauseScreen.activeSelf);
-            s.Pause.ResumeBtn();
+            s.Press(s.ResumeButton, s.Pause.ResumeBtn);
             Assert.Equal(1f, Time.timeScale);
             Assert.False(s.PauseScreen.activeSelf);
+            Assert.False(s.Ui.isGameover);
 
             s.Game.plane.SetActive(false);
             s.SoundMenu.buttonCLick();
@@ -97,6 +98,12 @@ namespace Games.Tests
 
             s.MuteToggle.isOn = true;
             Assert.True(AudioListener.pause);
+            s.MuteToggle.isOn = false;
+            Assert.False(AudioListener.pause);
+            s.MuteToggle.isOn = true;
+            SceneManager.LoadScene(TapEmFastScene.Name);
+            PlayerLoop.Frame(0.1f);
+            Assert.True(s.MuteToggle.isOn);
             s.MuteToggle.isOn = false;
             Assert.False(AudioListener.pause);
 
