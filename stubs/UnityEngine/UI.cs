@@ -70,7 +70,6 @@ namespace UnityEngine.EventSystems
         public GameObject pointerOver { get; set; }
 
         void OnEnable() => current = this;
-        void OnDisable() { if (current == this) current = null; }
 
         public bool IsPointerOverGameObject() => pointerOver;
     }
