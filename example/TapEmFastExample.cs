@@ -135,10 +135,8 @@ public static class TapEmFastExample
         s.Pause = canvas.AddComponent<PauseGame>();
         s.Pause.pauseScreen = s.PauseScreen;
         s.PauseButton = Panel("PauseButton", true);
-        s.PauseButton.AddComponent<Button>();
         s.ResumeButton = new GameObject("ResumeButton");
         s.ResumeButton.transform.SetParent(s.PauseScreen.transform);
-        s.ResumeButton.AddComponent<Button>();
         s.Events = new GameObject("EventSystem").AddComponent<EventSystem>();
         s.SoundMenu = canvas.AddComponent<OpenSoundPanel>();
         s.SoundMenu.Soundpanal = s.SoundPanel;
