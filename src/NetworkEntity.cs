@@ -1,13 +1,12 @@
 using System.Collections.Generic;
 using Entitas;
 using Entitas.CodeGeneration.Attributes;
-using NetworkComponentIds = NetworkComponentsLookup;
 using UnityEngine;
 
 
 /// <summary>
 /// Entity type for the network context. Each accessor group below maps to one index in
-/// NetworkComponentIds, and an entity holds at most one component per index. Add throws when that
+/// NetworkComponentsLookup, and an entity holds at most one component per index. Add throws when that
 /// component is already present. Remove and the typed getters throw when it is absent. Replace
 /// works in both cases. All changes throw once the entity has been destroyed.
 /// </summary>
@@ -16,15 +15,15 @@ public sealed class NetworkEntity : Entitas.Entity, IDestroyEntity {
     /// <summary>
     /// The getter throws when the component is absent, so check hasAnyDistributeCardListener first.
     /// </summary>
-    public AnyDistributeCardListenerComponent anyDistributeCardListener { get { return (AnyDistributeCardListenerComponent)GetComponent(NetworkComponentIds.AnyDistributeCardListener); } }
-    public bool hasAnyDistributeCardListener { get { return HasComponent(NetworkComponentIds.AnyDistributeCardListener); } }
+    public AnyDistributeCardListenerComponent anyDistributeCardListener { get { return (AnyDistributeCardListenerComponent)GetComponent(NetworkComponentsLookup.AnyDistributeCardListener); } }
+    public bool hasAnyDistributeCardListener { get { return HasComponent(NetworkComponentsLookup.AnyDistributeCardListener); } }
 
     /// <summary>
     /// Wraps the caller's list as is, without copying it. Later edits made directly to that list
     /// are visible here but raise no component event.
     /// </summary>
     public void AddAnyDistributeCardListener(System.Collections.Generic.List<IAnyDistributeCardListener> newValue) {
-        var index = NetworkComponentIds.AnyDistributeCardListener;
+        var index = NetworkComponentsLookup.AnyDistributeCardListener;
         // CreateComponent may return a pooled instance that still holds an earlier value, so every
         // field must be assigned before the component is attached.
         var component = (AnyDistributeCardListenerComponent)CreateComponent(index, typeof(AnyDistributeCardListenerComponent));
@@ -37,14 +36,14 @@ public sealed class NetworkEntity : Entitas.Entity, IDestroyEntity {
     /// one back to the pool. Either way, groups and collectors watching this index see the change.
     /// </summary>
     public void ReplaceAnyDistributeCardListener(System.Collections.Generic.List<IAnyDistributeCardListener> newValue) {
-        var index = NetworkComponentIds.AnyDistributeCardListener;
+        var index = NetworkComponentsLookup.AnyDistributeCardListener;
         var component = (AnyDistributeCardListenerComponent)CreateComponent(index, typeof(AnyDistributeCardListenerComponent));
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveAnyDistributeCardListener() {
-        RemoveComponent(NetworkComponentIds.AnyDistributeCardListener);
+        RemoveComponent(NetworkComponentsLookup.AnyDistributeCardListener);
     }
 
     /// <summary>
@@ -77,25 +76,25 @@ public sealed class NetworkEntity : Entitas.Entity, IDestroyEntity {
         }
     }
 
-    public AnyDoubleVarListenerComponent anyDoubleVarListener { get { return (AnyDoubleVarListenerComponent)GetComponent(NetworkComponentIds.AnyDoubleVarListener); } }
-    public bool hasAnyDoubleVarListener { get { return HasComponent(NetworkComponentIds.AnyDoubleVarListener); } }
+    public AnyDoubleVarListenerComponent anyDoubleVarListener { get { return (AnyDoubleVarListenerComponent)GetComponent(NetworkComponentsLookup.AnyDoubleVarListener); } }
+    public bool hasAnyDoubleVarListener { get { return HasComponent(NetworkComponentsLookup.AnyDoubleVarListener); } }
 
     public void AddAnyDoubleVarListener(System.Collections.Generic.List<IAnyDoubleVarListener> newValue) {
-        var index = NetworkComponentIds.AnyDoubleVarListener;
+        var index = NetworkComponentsLookup.AnyDoubleVarListener;
         var component = (AnyDoubleVarListenerComponent)CreateComponent(index, typeof(AnyDoubleVarListenerComponent));
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceAnyDoubleVarListener(System.Collections.Generic.List<IAnyDoubleVarListener> newValue) {
-        var index = NetworkComponentIds.AnyDoubleVarListener;
+        var index = NetworkComponentsLookup.AnyDoubleVarListener;
         var component = (AnyDoubleVarListenerComponent)CreateComponent(index, typeof(AnyDoubleVarListenerComponent));
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveAnyDoubleVarListener() {
-        RemoveComponent(NetworkComponentIds.AnyDoubleVarListener);
+        RemoveComponent(NetworkComponentsLookup.AnyDoubleVarListener);
     }
 
     /// <summary>
@@ -122,25 +121,25 @@ public sealed class NetworkEntity : Entitas.Entity, IDestroyEntity {
         }
     }
 
-    public AnyIntVarListenerComponent anyIntVarListener { get { return (AnyIntVarListenerComponent)GetComponent(NetworkComponentIds.AnyIntVarListener); } }
-    public bool hasAnyIntVarListener { get { return HasComponent(NetworkComponentIds.AnyIntVarListener); } }
+    public AnyIntVarListenerComponent anyIntVarListener { get { return (AnyIntVarListenerComponent)GetComponent(NetworkComponentsLookup.AnyIntVarListener); } }
+    public bool hasAnyIntVarListener { get { return HasComponent(NetworkComponentsLookup.AnyIntVarListener); } }
 
     public void AddAnyIntVarListener(System.Collections.Generic.List<IAnyIntVarListener> newValue) {
-        var index = NetworkComponentIds.AnyIntVarListener;
+        var index = NetworkComponentsLookup.AnyIntVarListener;
         var component = (AnyIntVarListenerComponent)CreateComponent(index, typeof(AnyIntVarListenerComponent));
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceAnyIntVarListener(System.Collections.Generic.List<IAnyIntVarListener> newValue) {
-        var index = NetworkComponentIds.AnyIntVarListener;
+        var index = NetworkComponentsLookup.AnyIntVarListener;
         var component = (AnyIntVarListenerComponent)CreateComponent(index, typeof(AnyIntVarListenerComponent));
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveAnyIntVarListener() {
-        RemoveComponent(NetworkComponentIds.AnyIntVarListener);
+        RemoveComponent(NetworkComponentsLookup.AnyIntVarListener);
     }
 
     /// <summary>
@@ -167,25 +166,25 @@ public sealed class NetworkEntity : Entitas.Entity, IDestroyEntity {
         }
     }
 
-    public AnyPingPongCommandListenerComponent anyPingPongCommandListener { get { return (AnyPingPongCommandListenerComponent)GetComponent(NetworkComponentIds.AnyPingPongCommandListener); } }
-    public bool hasAnyPingPongCommandListener { get { return HasComponent(NetworkComponentIds.AnyPingPongCommandListener); } }
+    public AnyPingPongCommandListenerComponent anyPingPongCommandListener { get { return (AnyPingPongCommandListenerComponent)GetComponent(NetworkComponentsLookup.AnyPingPongCommandListener); } }
+    public bool hasAnyPingPongCommandListener { get { return HasComponent(NetworkComponentsLookup.AnyPingPongCommandListener); } }
 
     public void AddAnyPingPongCommandListener(System.Collections.Generic.List<IAnyPingPongCommandListener> newValue) {
-        var index = NetworkComponentIds.AnyPingPongCommandListener;
+        var index = NetworkComponentsLookup.AnyPingPongCommandListener;
         var component = (AnyPingPongCommandListenerComponent)CreateComponent(index, typeof(AnyPingPongCommandListenerComponent));
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceAnyPingPongCommandListener(System.Collections.Generic.List<IAnyPingPongCommandListener> newValue) {
-        var index = NetworkComponentIds.AnyPingPongCommandListener;
+        var index = NetworkComponentsLookup.AnyPingPongCommandListener;
         var component = (AnyPingPongCommandListenerComponent)CreateComponent(index, typeof(AnyPingPongCommandListenerComponent));
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveAnyPingPongCommandListener() {
-        RemoveComponent(NetworkComponentIds.AnyPingPongCommandListener);
+        RemoveComponent(NetworkComponentsLookup.AnyPingPongCommandListener);
     }
 
     /// <summary>
@@ -211,25 +210,25 @@ public sealed class NetworkEntity : Entitas.Entity, IDestroyEntity {
         }
     }
 
-    public AnySFSArrayVarListenerComponent anySFSArrayVarListener { get { return (AnySFSArrayVarListenerComponent)GetComponent(NetworkComponentIds.AnySFSArrayVarListener); } }
-    public bool hasAnySFSArrayVarListener { get { return HasComponent(NetworkComponentIds.AnySFSArrayVarListener); } }
+    public AnySFSArrayVarListenerComponent anySFSArrayVarListener { get { return (AnySFSArrayVarListenerComponent)GetComponent(NetworkComponentsLookup.AnySFSArrayVarListener); } }
+    public bool hasAnySFSArrayVarListener { get { return HasComponent(NetworkComponentsLookup.AnySFSArrayVarListener); } }
 
     public void AddAnySFSArrayVarListener(System.Collections.Generic.List<IAnySFSArrayVarListener> newValue) {
-        var index = NetworkComponentIds.AnySFSArrayVarListener;
+        var index = NetworkComponentsLookup.AnySFSArrayVarListener;
         var component = (AnySFSArrayVarListenerComponent)CreateComponent(index, typeof(AnySFSArrayVarListenerComponent));
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceAnySFSArrayVarListener(System.Collections.Generic.List<IAnySFSArrayVarListener> newValue) {
-        var index = NetworkComponentIds.AnySFSArrayVarListener;
+        var index = NetworkComponentsLookup.AnySFSArrayVarListener;
         var component = (AnySFSArrayVarListenerComponent)CreateComponent(index, typeof(AnySFSArrayVarListenerComponent));
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveAnySFSArrayVarListener() {
-        RemoveComponent(NetworkComponentIds.AnySFSArrayVarListener);
+        RemoveComponent(NetworkComponentsLookup.AnySFSArrayVarListener);
     }
 
     /// <summary>
@@ -255,25 +254,25 @@ public sealed class NetworkEntity : Entitas.Entity, IDestroyEntity {
         }
     }
 
-    public AnySFSObjectVarListenerComponent anySFSObjectVarListener { get { return (AnySFSObjectVarListenerComponent)GetComponent(NetworkComponentIds.AnySFSObjectVarListener); } }
-    public bool hasAnySFSObjectVarListener { get { return HasComponent(NetworkComponentIds.AnySFSObjectVarListener); } }
+    public AnySFSObjectVarListenerComponent anySFSObjectVarListener { get { return (AnySFSObjectVarListenerComponent)GetComponent(NetworkComponentsLookup.AnySFSObjectVarListener); } }
+    public bool hasAnySFSObjectVarListener { get { return HasComponent(NetworkComponentsLookup.AnySFSObjectVarListener); } }
 
     public void AddAnySFSObjectVarListener(System.Collections.Generic.List<IAnySFSObjectVarListener> newValue) {
-        var index = NetworkComponentIds.AnySFSObjectVarListener;
+        var index = NetworkComponentsLookup.AnySFSObjectVarListener;
         var component = (AnySFSObjectVarListenerComponent)CreateComponent(index, typeof(AnySFSObjectVarListenerComponent));
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceAnySFSObjectVarListener(System.Collections.Generic.List<IAnySFSObjectVarListener> newValue) {
-        var index = NetworkComponentIds.AnySFSObjectVarListener;
+        var index = NetworkComponentsLookup.AnySFSObjectVarListener;
         var component = (AnySFSObjectVarListenerComponent)CreateComponent(index, typeof(AnySFSObjectVarListenerComponent));
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveAnySFSObjectVarListener() {
-        RemoveComponent(NetworkComponentIds.AnySFSObjectVarListener);
+        RemoveComponent(NetworkComponentsLookup.AnySFSObjectVarListener);
     }
 
     /// <summary>
@@ -299,25 +298,25 @@ public sealed class NetworkEntity : Entitas.Entity, IDestroyEntity {
         }
     }
 
-    public AnyUserCountListenerComponent anyUserCountListener { get { return (AnyUserCountListenerComponent)GetComponent(NetworkComponentIds.AnyUserCountListener); } }
-    public bool hasAnyUserCountListener { get { return HasComponent(NetworkComponentIds.AnyUserCountListener); } }
+    public AnyUserCountListenerComponent anyUserCountListener { get { return (AnyUserCountListenerComponent)GetComponent(NetworkComponentsLookup.AnyUserCountListener); } }
+    public bool hasAnyUserCountListener { get { return HasComponent(NetworkComponentsLookup.AnyUserCountListener); } }
 
     public void AddAnyUserCountListener(System.Collections.Generic.List<IAnyUserCountListener> newValue) {
-        var index = NetworkComponentIds.AnyUserCountListener;
+        var index = NetworkComponentsLookup.AnyUserCountListener;
         var component = (AnyUserCountListenerComponent)CreateComponent(index, typeof(AnyUserCountListenerComponent));
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceAnyUserCountListener(System.Collections.Generic.List<IAnyUserCountListener> newValue) {
-        var index = NetworkComponentIds.AnyUserCountListener;
+        var index = NetworkComponentsLookup.AnyUserCountListener;
         var component = (AnyUserCountListenerComponent)CreateComponent(index, typeof(AnyUserCountListenerComponent));
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveAnyUserCountListener() {
-        RemoveComponent(NetworkComponentIds.AnyUserCountListener);
+        RemoveComponent(NetworkComponentsLookup.AnyUserCountListener);
     }
 
     /// <summary>
@@ -343,79 +342,79 @@ public sealed class NetworkEntity : Entitas.Entity, IDestroyEntity {
         }
     }
 
-    public CommandComponent command { get { return (CommandComponent)GetComponent(NetworkComponentIds.Command); } }
-    public bool hasCommand { get { return HasComponent(NetworkComponentIds.Command); } }
+    public CommandComponent command { get { return (CommandComponent)GetComponent(NetworkComponentsLookup.Command); } }
+    public bool hasCommand { get { return HasComponent(NetworkComponentsLookup.Command); } }
 
     /// <summary>
     /// An entity carries one command at a time. Setting a second one must go through
     /// ReplaceCommand, or this Add throws.
     /// </summary>
     public void AddCommand(CommandType newValue) {
-        var index = NetworkComponentIds.Command;
+        var index = NetworkComponentsLookup.Command;
         var component = (CommandComponent)CreateComponent(index, typeof(CommandComponent));
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceCommand(CommandType newValue) {
-        var index = NetworkComponentIds.Command;
+        var index = NetworkComponentsLookup.Command;
         var component = (CommandComponent)CreateComponent(index, typeof(CommandComponent));
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveCommand() {
-        RemoveComponent(NetworkComponentIds.Command);
+        RemoveComponent(NetworkComponentsLookup.Command);
     }
 
-    public ConnectionComponent connection { get { return (ConnectionComponent)GetComponent(NetworkComponentIds.Connection); } }
-    public bool hasConnection { get { return HasComponent(NetworkComponentIds.Connection); } }
+    public ConnectionComponent connection { get { return (ConnectionComponent)GetComponent(NetworkComponentsLookup.Connection); } }
+    public bool hasConnection { get { return HasComponent(NetworkComponentsLookup.Connection); } }
 
     /// <summary>
     /// Only the reference is stored. Replacing or removing this component leaves the SmartFox
     /// instance itself untouched, and nothing here disconnects it.
     /// </summary>
     public void AddConnection(Sfs2X.SmartFox newValue) {
-        var index = NetworkComponentIds.Connection;
+        var index = NetworkComponentsLookup.Connection;
         var component = (ConnectionComponent)CreateComponent(index, typeof(ConnectionComponent));
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceConnection(Sfs2X.SmartFox newValue) {
-        var index = NetworkComponentIds.Connection;
+        var index = NetworkComponentsLookup.Connection;
         var component = (ConnectionComponent)CreateComponent(index, typeof(ConnectionComponent));
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveConnection() {
-        RemoveComponent(NetworkComponentIds.Connection);
+        RemoveComponent(NetworkComponentsLookup.Connection);
     }
 
-    public ConnectionConfigsComponent connectionConfigs { get { return (ConnectionConfigsComponent)GetComponent(NetworkComponentIds.ConnectionConfigs); } }
-    public bool hasConnectionConfigs { get { return HasComponent(NetworkComponentIds.ConnectionConfigs); } }
+    public ConnectionConfigsComponent connectionConfigs { get { return (ConnectionConfigsComponent)GetComponent(NetworkComponentsLookup.ConnectionConfigs); } }
+    public bool hasConnectionConfigs { get { return HasComponent(NetworkComponentsLookup.ConnectionConfigs); } }
 
     /// <summary>
     /// The configs object is stored by reference. Edits made to it later are not reported as
     /// component changes.
     /// </summary>
     public void AddConnectionConfigs(ConnectionConfigs newValue) {
-        var index = NetworkComponentIds.ConnectionConfigs;
+        var index = NetworkComponentsLookup.ConnectionConfigs;
         var component = (ConnectionConfigsComponent)CreateComponent(index, typeof(ConnectionConfigsComponent));
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceConnectionConfigs(ConnectionConfigs newValue) {
-        var index = NetworkComponentIds.ConnectionConfigs;
+        var index = NetworkComponentsLookup.ConnectionConfigs;
         var component = (ConnectionConfigsComponent)CreateComponent(index, typeof(ConnectionConfigsComponent));
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveConnectionConfigs() {
-        RemoveComponent(NetworkComponentIds.ConnectionConfigs);
+        RemoveComponent(NetworkComponentsLookup.ConnectionConfigs);
     }
 
     /// <summary>
@@ -430,10 +429,10 @@ public sealed class NetworkEntity : Entitas.Entity, IDestroyEntity {
     /// never reaches the missing-component exception.
     /// </summary>
     public bool isDestroy {
-        get { return HasComponent(NetworkComponentIds.Destroy); }
+        get { return HasComponent(NetworkComponentsLookup.Destroy); }
         set {
             if (value != isDestroy) {
-                var index = NetworkComponentIds.Destroy;
+                var index = NetworkComponentsLookup.Destroy;
                 if (value) {
                     // A pooled instance is reused when available, so setting the flag again after
                     // clearing it does not allocate.
@@ -460,10 +459,10 @@ public sealed class NetworkEntity : Entitas.Entity, IDestroyEntity {
     /// Flag property with the same change-only setter as isDestroy.
     /// </summary>
     public bool isDistributeCard {
-        get { return HasComponent(NetworkComponentIds.DistributeCard); }
+        get { return HasComponent(NetworkComponentsLookup.DistributeCard); }
         set {
             if (value != isDistributeCard) {
-                var index = NetworkComponentIds.DistributeCard;
+                var index = NetworkComponentsLookup.DistributeCard;
                 if (value) {
                     var componentPool = GetComponentPool(index);
                     var component = componentPool.Count > 0
@@ -478,15 +477,15 @@ public sealed class NetworkEntity : Entitas.Entity, IDestroyEntity {
         }
     }
 
-    public DoubleVarComponent doubleVar { get { return (DoubleVarComponent)GetComponent(NetworkComponentIds.DoubleVar); } }
-    public bool hasDoubleVar { get { return HasComponent(NetworkComponentIds.DoubleVar); } }
+    public DoubleVarComponent doubleVar { get { return (DoubleVarComponent)GetComponent(NetworkComponentsLookup.DoubleVar); } }
+    public bool hasDoubleVar { get { return HasComponent(NetworkComponentsLookup.DoubleVar); } }
 
     /// <summary>
     /// Name and value travel together in one component, so an entity carries a single named double.
     /// Adding a second name means replacing the first.
     /// </summary>
     public void AddDoubleVar(string newName, double newValue) {
-        var index = NetworkComponentIds.DoubleVar;
+        var index = NetworkComponentsLookup.DoubleVar;
         var component = (DoubleVarComponent)CreateComponent(index, typeof(DoubleVarComponent));
         component.name = newName;
         component.value = newValue;
@@ -497,7 +496,7 @@ public sealed class NetworkEntity : Entitas.Entity, IDestroyEntity {
     /// Both fields are always rewritten. To change only the value, pass the current name again.
     /// </summary>
     public void ReplaceDoubleVar(string newName, double newValue) {
-        var index = NetworkComponentIds.DoubleVar;
+        var index = NetworkComponentsLookup.DoubleVar;
         var component = (DoubleVarComponent)CreateComponent(index, typeof(DoubleVarComponent));
         component.name = newName;
         component.value = newValue;
@@ -505,17 +504,17 @@ public sealed class NetworkEntity : Entitas.Entity, IDestroyEntity {
     }
 
     public void RemoveDoubleVar() {
-        RemoveComponent(NetworkComponentIds.DoubleVar);
+        RemoveComponent(NetworkComponentsLookup.DoubleVar);
     }
 
-    public IntVarComponent intVar { get { return (IntVarComponent)GetComponent(NetworkComponentIds.IntVar); } }
-    public bool hasIntVar { get { return HasComponent(NetworkComponentIds.IntVar); } }
+    public IntVarComponent intVar { get { return (IntVarComponent)GetComponent(NetworkComponentsLookup.IntVar); } }
+    public bool hasIntVar { get { return HasComponent(NetworkComponentsLookup.IntVar); } }
 
     /// <summary>
     /// Name and value share one component, so an entity holds one named int at a time.
     /// </summary>
     public void AddIntVar(string newName, int newValue) {
-        var index = NetworkComponentIds.IntVar;
+        var index = NetworkComponentsLookup.IntVar;
         var component = (IntVarComponent)CreateComponent(index, typeof(IntVarComponent));
         component.name = newName;
         component.value = newValue;
@@ -526,7 +525,7 @@ public sealed class NetworkEntity : Entitas.Entity, IDestroyEntity {
     /// Both fields are always rewritten. To change only the value, pass the current name again.
     /// </summary>
     public void ReplaceIntVar(string newName, int newValue) {
-        var index = NetworkComponentIds.IntVar;
+        var index = NetworkComponentsLookup.IntVar;
         var component = (IntVarComponent)CreateComponent(index, typeof(IntVarComponent));
         component.name = newName;
         component.value = newValue;
@@ -534,7 +533,7 @@ public sealed class NetworkEntity : Entitas.Entity, IDestroyEntity {
     }
 
     public void RemoveIntVar() {
-        RemoveComponent(NetworkComponentIds.IntVar);
+        RemoveComponent(NetworkComponentsLookup.IntVar);
     }
 
     /// <summary>
@@ -547,10 +546,10 @@ public sealed class NetworkEntity : Entitas.Entity, IDestroyEntity {
     /// Flag property with the same change-only setter as isDestroy.
     /// </summary>
     public bool isLeaveRoomCommand {
-        get { return HasComponent(NetworkComponentIds.LeaveRoomCommand); }
+        get { return HasComponent(NetworkComponentsLookup.LeaveRoomCommand); }
         set {
             if (value != isLeaveRoomCommand) {
-                var index = NetworkComponentIds.LeaveRoomCommand;
+                var index = NetworkComponentsLookup.LeaveRoomCommand;
                 if (value) {
                     var componentPool = GetComponentPool(index);
                     var component = componentPool.Count > 0
@@ -565,98 +564,98 @@ public sealed class NetworkEntity : Entitas.Entity, IDestroyEntity {
         }
     }
 
-    public ObjectMessageComponent objectMessage { get { return (ObjectMessageComponent)GetComponent(NetworkComponentIds.ObjectMessage); } }
-    public bool hasObjectMessage { get { return HasComponent(NetworkComponentIds.ObjectMessage); } }
+    public ObjectMessageComponent objectMessage { get { return (ObjectMessageComponent)GetComponent(NetworkComponentsLookup.ObjectMessage); } }
+    public bool hasObjectMessage { get { return HasComponent(NetworkComponentsLookup.ObjectMessage); } }
 
     /// <summary>
     /// The SFSObject is stored by reference. Readers of this component see later edits to it, but
     /// no replace event is raised for them.
     /// </summary>
     public void AddObjectMessage(Sfs2X.Entities.Data.SFSObject newValue) {
-        var index = NetworkComponentIds.ObjectMessage;
+        var index = NetworkComponentsLookup.ObjectMessage;
         var component = (ObjectMessageComponent)CreateComponent(index, typeof(ObjectMessageComponent));
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceObjectMessage(Sfs2X.Entities.Data.SFSObject newValue) {
-        var index = NetworkComponentIds.ObjectMessage;
+        var index = NetworkComponentsLookup.ObjectMessage;
         var component = (ObjectMessageComponent)CreateComponent(index, typeof(ObjectMessageComponent));
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveObjectMessage() {
-        RemoveComponent(NetworkComponentIds.ObjectMessage);
+        RemoveComponent(NetworkComponentsLookup.ObjectMessage);
     }
 
-    public PingPongCommandComponent pingPongCommand { get { return (PingPongCommandComponent)GetComponent(NetworkComponentIds.PingPongCommand); } }
-    public bool hasPingPongCommand { get { return HasComponent(NetworkComponentIds.PingPongCommand); } }
+    public PingPongCommandComponent pingPongCommand { get { return (PingPongCommandComponent)GetComponent(NetworkComponentsLookup.PingPongCommand); } }
+    public bool hasPingPongCommand { get { return HasComponent(NetworkComponentsLookup.PingPongCommand); } }
 
     /// <summary>
     /// Holds one int per entity. A second value must go through ReplacePingPongCommand.
     /// </summary>
     public void AddPingPongCommand(int newValue) {
-        var index = NetworkComponentIds.PingPongCommand;
+        var index = NetworkComponentsLookup.PingPongCommand;
         var component = (PingPongCommandComponent)CreateComponent(index, typeof(PingPongCommandComponent));
         component.Value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplacePingPongCommand(int newValue) {
-        var index = NetworkComponentIds.PingPongCommand;
+        var index = NetworkComponentsLookup.PingPongCommand;
         var component = (PingPongCommandComponent)CreateComponent(index, typeof(PingPongCommandComponent));
         component.Value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemovePingPongCommand() {
-        RemoveComponent(NetworkComponentIds.PingPongCommand);
+        RemoveComponent(NetworkComponentsLookup.PingPongCommand);
     }
 
-    public PlayerCardsComponent playerCards { get { return (PlayerCardsComponent)GetComponent(NetworkComponentIds.PlayerCards); } }
-    public bool hasPlayerCards { get { return HasComponent(NetworkComponentIds.PlayerCards); } }
+    public PlayerCardsComponent playerCards { get { return (PlayerCardsComponent)GetComponent(NetworkComponentsLookup.PlayerCards); } }
+    public bool hasPlayerCards { get { return HasComponent(NetworkComponentsLookup.PlayerCards); } }
 
     /// <summary>
     /// The string is stored exactly as given. No parsing or checking happens here.
     /// </summary>
     public void AddPlayerCards(string newValue) {
-        var index = NetworkComponentIds.PlayerCards;
+        var index = NetworkComponentsLookup.PlayerCards;
         var component = (PlayerCardsComponent)CreateComponent(index, typeof(PlayerCardsComponent));
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplacePlayerCards(string newValue) {
-        var index = NetworkComponentIds.PlayerCards;
+        var index = NetworkComponentsLookup.PlayerCards;
         var component = (PlayerCardsComponent)CreateComponent(index, typeof(PlayerCardsComponent));
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemovePlayerCards() {
-        RemoveComponent(NetworkComponentIds.PlayerCards);
+        RemoveComponent(NetworkComponentsLookup.PlayerCards);
     }
 
-    public PlayerCardsListenerComponent playerCardsListener { get { return (PlayerCardsListenerComponent)GetComponent(NetworkComponentIds.PlayerCardsListener); } }
-    public bool hasPlayerCardsListener { get { return HasComponent(NetworkComponentIds.PlayerCardsListener); } }
+    public PlayerCardsListenerComponent playerCardsListener { get { return (PlayerCardsListenerComponent)GetComponent(NetworkComponentsLookup.PlayerCardsListener); } }
+    public bool hasPlayerCardsListener { get { return HasComponent(NetworkComponentsLookup.PlayerCardsListener); } }
 
     public void AddPlayerCardsListener(System.Collections.Generic.List<IPlayerCardsListener> newValue) {
-        var index = NetworkComponentIds.PlayerCardsListener;
+        var index = NetworkComponentsLookup.PlayerCardsListener;
         var component = (PlayerCardsListenerComponent)CreateComponent(index, typeof(PlayerCardsListenerComponent));
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplacePlayerCardsListener(System.Collections.Generic.List<IPlayerCardsListener> newValue) {
-        var index = NetworkComponentIds.PlayerCardsListener;
+        var index = NetworkComponentsLookup.PlayerCardsListener;
         var component = (PlayerCardsListenerComponent)CreateComponent(index, typeof(PlayerCardsListenerComponent));
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemovePlayerCardsListener() {
-        RemoveComponent(NetworkComponentIds.PlayerCardsListener);
+        RemoveComponent(NetworkComponentsLookup.PlayerCardsListener);
     }
 
     /// <summary>
@@ -683,50 +682,50 @@ public sealed class NetworkEntity : Entitas.Entity, IDestroyEntity {
         }
     }
 
-    public PlayerLastActionComponent playerLastAction { get { return (PlayerLastActionComponent)GetComponent(NetworkComponentIds.PlayerLastAction); } }
-    public bool hasPlayerLastAction { get { return HasComponent(NetworkComponentIds.PlayerLastAction); } }
+    public PlayerLastActionComponent playerLastAction { get { return (PlayerLastActionComponent)GetComponent(NetworkComponentsLookup.PlayerLastAction); } }
+    public bool hasPlayerLastAction { get { return HasComponent(NetworkComponentsLookup.PlayerLastAction); } }
 
     /// <summary>
     /// The string is stored as given. Replacing it with an equal string still raises a replace
     /// event, because a new component instance is attached.
     /// </summary>
     public void AddPlayerLastAction(string newValue) {
-        var index = NetworkComponentIds.PlayerLastAction;
+        var index = NetworkComponentsLookup.PlayerLastAction;
         var component = (PlayerLastActionComponent)CreateComponent(index, typeof(PlayerLastActionComponent));
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplacePlayerLastAction(string newValue) {
-        var index = NetworkComponentIds.PlayerLastAction;
+        var index = NetworkComponentsLookup.PlayerLastAction;
         var component = (PlayerLastActionComponent)CreateComponent(index, typeof(PlayerLastActionComponent));
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemovePlayerLastAction() {
-        RemoveComponent(NetworkComponentIds.PlayerLastAction);
+        RemoveComponent(NetworkComponentsLookup.PlayerLastAction);
     }
 
-    public PlayerLastActionListenerComponent playerLastActionListener { get { return (PlayerLastActionListenerComponent)GetComponent(NetworkComponentIds.PlayerLastActionListener); } }
-    public bool hasPlayerLastActionListener { get { return HasComponent(NetworkComponentIds.PlayerLastActionListener); } }
+    public PlayerLastActionListenerComponent playerLastActionListener { get { return (PlayerLastActionListenerComponent)GetComponent(NetworkComponentsLookup.PlayerLastActionListener); } }
+    public bool hasPlayerLastActionListener { get { return HasComponent(NetworkComponentsLookup.PlayerLastActionListener); } }
 
     public void AddPlayerLastActionListener(System.Collections.Generic.List<IPlayerLastActionListener> newValue) {
-        var index = NetworkComponentIds.PlayerLastActionListener;
+        var index = NetworkComponentsLookup.PlayerLastActionListener;
         var component = (PlayerLastActionListenerComponent)CreateComponent(index, typeof(PlayerLastActionListenerComponent));
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplacePlayerLastActionListener(System.Collections.Generic.List<IPlayerLastActionListener> newValue) {
-        var index = NetworkComponentIds.PlayerLastActionListener;
+        var index = NetworkComponentsLookup.PlayerLastActionListener;
         var component = (PlayerLastActionListenerComponent)CreateComponent(index, typeof(PlayerLastActionListenerComponent));
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemovePlayerLastActionListener() {
-        RemoveComponent(NetworkComponentIds.PlayerLastActionListener);
+        RemoveComponent(NetworkComponentsLookup.PlayerLastActionListener);
     }
 
     /// <summary>
@@ -762,10 +761,10 @@ public sealed class NetworkEntity : Entitas.Entity, IDestroyEntity {
     /// Flag property with the same change-only setter as isDestroy.
     /// </summary>
     public bool isPlayerPack {
-        get { return HasComponent(NetworkComponentIds.PlayerPack); }
+        get { return HasComponent(NetworkComponentsLookup.PlayerPack); }
         set {
             if (value != isPlayerPack) {
-                var index = NetworkComponentIds.PlayerPack;
+                var index = NetworkComponentsLookup.PlayerPack;
                 if (value) {
                     var componentPool = GetComponentPool(index);
                     var component = componentPool.Count > 0
@@ -780,25 +779,25 @@ public sealed class NetworkEntity : Entitas.Entity, IDestroyEntity {
         }
     }
 
-    public PlayerPackListenerComponent playerPackListener { get { return (PlayerPackListenerComponent)GetComponent(NetworkComponentIds.PlayerPackListener); } }
-    public bool hasPlayerPackListener { get { return HasComponent(NetworkComponentIds.PlayerPackListener); } }
+    public PlayerPackListenerComponent playerPackListener { get { return (PlayerPackListenerComponent)GetComponent(NetworkComponentsLookup.PlayerPackListener); } }
+    public bool hasPlayerPackListener { get { return HasComponent(NetworkComponentsLookup.PlayerPackListener); } }
 
     public void AddPlayerPackListener(System.Collections.Generic.List<IPlayerPackListener> newValue) {
-        var index = NetworkComponentIds.PlayerPackListener;
+        var index = NetworkComponentsLookup.PlayerPackListener;
         var component = (PlayerPackListenerComponent)CreateComponent(index, typeof(PlayerPackListenerComponent));
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplacePlayerPackListener(System.Collections.Generic.List<IPlayerPackListener> newValue) {
-        var index = NetworkComponentIds.PlayerPackListener;
+        var index = NetworkComponentsLookup.PlayerPackListener;
         var component = (PlayerPackListenerComponent)CreateComponent(index, typeof(PlayerPackListenerComponent));
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemovePlayerPackListener() {
-        RemoveComponent(NetworkComponentIds.PlayerPackListener);
+        RemoveComponent(NetworkComponentsLookup.PlayerPackListener);
     }
 
     /// <summary>
@@ -824,36 +823,36 @@ public sealed class NetworkEntity : Entitas.Entity, IDestroyEntity {
         }
     }
 
-    public RoomNameComponent roomName { get { return (RoomNameComponent)GetComponent(NetworkComponentIds.RoomName); } }
-    public bool hasRoomName { get { return HasComponent(NetworkComponentIds.RoomName); } }
+    public RoomNameComponent roomName { get { return (RoomNameComponent)GetComponent(NetworkComponentsLookup.RoomName); } }
+    public bool hasRoomName { get { return HasComponent(NetworkComponentsLookup.RoomName); } }
 
     public void AddRoomName(string newValue) {
-        var index = NetworkComponentIds.RoomName;
+        var index = NetworkComponentsLookup.RoomName;
         var component = (RoomNameComponent)CreateComponent(index, typeof(RoomNameComponent));
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceRoomName(string newValue) {
-        var index = NetworkComponentIds.RoomName;
+        var index = NetworkComponentsLookup.RoomName;
         var component = (RoomNameComponent)CreateComponent(index, typeof(RoomNameComponent));
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveRoomName() {
-        RemoveComponent(NetworkComponentIds.RoomName);
+        RemoveComponent(NetworkComponentsLookup.RoomName);
     }
 
-    public SFSArrayVarComponent sFSArrayVar { get { return (SFSArrayVarComponent)GetComponent(NetworkComponentIds.SFSArrayVar); } }
-    public bool hasSFSArrayVar { get { return HasComponent(NetworkComponentIds.SFSArrayVar); } }
+    public SFSArrayVarComponent sFSArrayVar { get { return (SFSArrayVarComponent)GetComponent(NetworkComponentsLookup.SFSArrayVar); } }
+    public bool hasSFSArrayVar { get { return HasComponent(NetworkComponentsLookup.SFSArrayVar); } }
 
     /// <summary>
     /// Name and array share one component, so an entity holds one named array at a time. The array
     /// is kept by reference, not copied.
     /// </summary>
     public void AddSFSArrayVar(string newName, Sfs2X.Entities.Data.ISFSArray newValue) {
-        var index = NetworkComponentIds.SFSArrayVar;
+        var index = NetworkComponentsLookup.SFSArrayVar;
         var component = (SFSArrayVarComponent)CreateComponent(index, typeof(SFSArrayVarComponent));
         component.name = newName;
         component.value = newValue;
@@ -864,7 +863,7 @@ public sealed class NetworkEntity : Entitas.Entity, IDestroyEntity {
     /// Both fields are always rewritten. To swap only the array, pass the current name again.
     /// </summary>
     public void ReplaceSFSArrayVar(string newName, Sfs2X.Entities.Data.ISFSArray newValue) {
-        var index = NetworkComponentIds.SFSArrayVar;
+        var index = NetworkComponentsLookup.SFSArrayVar;
         var component = (SFSArrayVarComponent)CreateComponent(index, typeof(SFSArrayVarComponent));
         component.name = newName;
         component.value = newValue;
@@ -872,18 +871,18 @@ public sealed class NetworkEntity : Entitas.Entity, IDestroyEntity {
     }
 
     public void RemoveSFSArrayVar() {
-        RemoveComponent(NetworkComponentIds.SFSArrayVar);
+        RemoveComponent(NetworkComponentsLookup.SFSArrayVar);
     }
 
-    public SFSObjectVarComponent sFSObjectVar { get { return (SFSObjectVarComponent)GetComponent(NetworkComponentIds.SFSObjectVar); } }
-    public bool hasSFSObjectVar { get { return HasComponent(NetworkComponentIds.SFSObjectVar); } }
+    public SFSObjectVarComponent sFSObjectVar { get { return (SFSObjectVarComponent)GetComponent(NetworkComponentsLookup.SFSObjectVar); } }
+    public bool hasSFSObjectVar { get { return HasComponent(NetworkComponentsLookup.SFSObjectVar); } }
 
     /// <summary>
     /// Name and object share one component, so an entity holds one named object at a time. The
     /// object is kept by reference, not copied.
     /// </summary>
     public void AddSFSObjectVar(string newName, Sfs2X.Entities.Data.ISFSObject newValue) {
-        var index = NetworkComponentIds.SFSObjectVar;
+        var index = NetworkComponentsLookup.SFSObjectVar;
         var component = (SFSObjectVarComponent)CreateComponent(index, typeof(SFSObjectVarComponent));
         component.name = newName;
         component.value = newValue;
@@ -894,7 +893,7 @@ public sealed class NetworkEntity : Entitas.Entity, IDestroyEntity {
     /// Both fields are always rewritten. To swap only the object, pass the current name again.
     /// </summary>
     public void ReplaceSFSObjectVar(string newName, Sfs2X.Entities.Data.ISFSObject newValue) {
-        var index = NetworkComponentIds.SFSObjectVar;
+        var index = NetworkComponentsLookup.SFSObjectVar;
         var component = (SFSObjectVarComponent)CreateComponent(index, typeof(SFSObjectVarComponent));
         component.name = newName;
         component.value = newValue;
@@ -902,14 +901,14 @@ public sealed class NetworkEntity : Entitas.Entity, IDestroyEntity {
     }
 
     public void RemoveSFSObjectVar() {
-        RemoveComponent(NetworkComponentIds.SFSObjectVar);
+        RemoveComponent(NetworkComponentsLookup.SFSObjectVar);
     }
 
-    public TurnTimeComponent turnTime { get { return (TurnTimeComponent)GetComponent(NetworkComponentIds.TurnTime); } }
-    public bool hasTurnTime { get { return HasComponent(NetworkComponentIds.TurnTime); } }
+    public TurnTimeComponent turnTime { get { return (TurnTimeComponent)GetComponent(NetworkComponentsLookup.TurnTime); } }
+    public bool hasTurnTime { get { return HasComponent(NetworkComponentsLookup.TurnTime); } }
 
     public void AddTurnTime(int newValue) {
-        var index = NetworkComponentIds.TurnTime;
+        var index = NetworkComponentsLookup.TurnTime;
         var component = (TurnTimeComponent)CreateComponent(index, typeof(TurnTimeComponent));
         component.value = newValue;
         AddComponent(index, component);
@@ -920,21 +919,21 @@ public sealed class NetworkEntity : Entitas.Entity, IDestroyEntity {
     /// replace on every call.
     /// </summary>
     public void ReplaceTurnTime(int newValue) {
-        var index = NetworkComponentIds.TurnTime;
+        var index = NetworkComponentsLookup.TurnTime;
         var component = (TurnTimeComponent)CreateComponent(index, typeof(TurnTimeComponent));
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveTurnTime() {
-        RemoveComponent(NetworkComponentIds.TurnTime);
+        RemoveComponent(NetworkComponentsLookup.TurnTime);
     }
 
-    public UserCountComponent userCount { get { return (UserCountComponent)GetComponent(NetworkComponentIds.UserCount); } }
-    public bool hasUserCount { get { return HasComponent(NetworkComponentIds.UserCount); } }
+    public UserCountComponent userCount { get { return (UserCountComponent)GetComponent(NetworkComponentsLookup.UserCount); } }
+    public bool hasUserCount { get { return HasComponent(NetworkComponentsLookup.UserCount); } }
 
     public void AddUserCount(int newValue) {
-        var index = NetworkComponentIds.UserCount;
+        var index = NetworkComponentsLookup.UserCount;
         var component = (UserCountComponent)CreateComponent(index, typeof(UserCountComponent));
         component.Value = newValue;
         AddComponent(index, component);
@@ -945,18 +944,18 @@ public sealed class NetworkEntity : Entitas.Entity, IDestroyEntity {
     /// replace on every call.
     /// </summary>
     public void ReplaceUserCount(int newValue) {
-        var index = NetworkComponentIds.UserCount;
+        var index = NetworkComponentsLookup.UserCount;
         var component = (UserCountComponent)CreateComponent(index, typeof(UserCountComponent));
         component.Value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveUserCount() {
-        RemoveComponent(NetworkComponentIds.UserCount);
+        RemoveComponent(NetworkComponentsLookup.UserCount);
     }
 
-    public WinParticlesPanelComponent winParticlesPanel { get { return (WinParticlesPanelComponent)GetComponent(NetworkComponentIds.WinParticlesPanel); } }
-    public bool hasWinParticlesPanel { get { return HasComponent(NetworkComponentIds.WinParticlesPanel); } }
+    public WinParticlesPanelComponent winParticlesPanel { get { return (WinParticlesPanelComponent)GetComponent(NetworkComponentsLookup.WinParticlesPanel); } }
+    public bool hasWinParticlesPanel { get { return HasComponent(NetworkComponentsLookup.WinParticlesPanel); } }
 
     /// <summary>
     /// Holds a reference to a scene object. Removing the component does not destroy the GameObject.
@@ -964,20 +963,20 @@ public sealed class NetworkEntity : Entitas.Entity, IDestroyEntity {
     /// Unity's equality rules.
     /// </summary>
     public void AddWinParticlesPanel(UnityEngine.GameObject newValue) {
-        var index = NetworkComponentIds.WinParticlesPanel;
+        var index = NetworkComponentsLookup.WinParticlesPanel;
         var component = (WinParticlesPanelComponent)CreateComponent(index, typeof(WinParticlesPanelComponent));
         component.value = newValue;
         AddComponent(index, component);
     }
 
     public void ReplaceWinParticlesPanel(UnityEngine.GameObject newValue) {
-        var index = NetworkComponentIds.WinParticlesPanel;
+        var index = NetworkComponentsLookup.WinParticlesPanel;
         var component = (WinParticlesPanelComponent)CreateComponent(index, typeof(WinParticlesPanelComponent));
         component.value = newValue;
         ReplaceComponent(index, component);
     }
 
     public void RemoveWinParticlesPanel() {
-        RemoveComponent(NetworkComponentIds.WinParticlesPanel);
+        RemoveComponent(NetworkComponentsLookup.WinParticlesPanel);
     }
 }
