@@ -23,9 +23,9 @@ namespace car_race
         private MagnetShop magnet;
         private CoinShop coin;
         private ShieldShop shield;
-        private MagnetBar mShop;
-        private DoubleBar dShop;
-        private ShieldBar shShop;
+        private MagnetBar magnetBar;
+        private DoubleBar doubleBar;
+        private ShieldBar shieldBar;
         public string AndroidPublicKey => null;
 
         public static iuManager Instance { get; private set; }
@@ -40,9 +40,9 @@ namespace car_race
             coin = GetComponent<CoinShop>();
             shield = GetComponent<ShieldShop>();
 
-            mShop = GetComponent<MagnetBar>();
-            dShop = GetComponent<DoubleBar>();
-            shShop = GetComponent<ShieldBar>();
+            magnetBar = GetComponent<MagnetBar>();
+            doubleBar = GetComponent<DoubleBar>();
+            shieldBar = GetComponent<ShieldBar>();
             Instance = this;
             CoinsScript.Coins = 0;
             // gameOver stays true until StartGame runs, which keeps offSpawn inactive.
@@ -155,8 +155,8 @@ namespace car_race
 
             if (!carController.Instance.magnetPowerUp && magnet.upgrade == 0)
             {
-                mShop.magnetduration = 10;
-                mShop.time = mShop.magnetduration;
+                magnetBar.magnetduration = 10;
+                magnetBar.time = magnetBar.magnetduration;
             }
         }
 
@@ -168,8 +168,8 @@ namespace car_race
 
             if (!carController.Instance.doubleCoins && coin.upgrade == 0)
             {
-                dShop.doubleduration = 10;
-                dShop.time = dShop.doubleduration;
+                doubleBar.doubleduration = 10;
+                doubleBar.time = doubleBar.doubleduration;
             }
         }
 
@@ -180,8 +180,8 @@ namespace car_race
 
             if (!carController.Instance.shieldPowerUp && shield.upgrade == 0)
             {
-                shShop.shielduration = 10;
-                shShop.time = shShop.shielduration;
+                shieldBar.shielduration = 10;
+                shieldBar.time = shieldBar.shielduration;
             }
         }
     }
