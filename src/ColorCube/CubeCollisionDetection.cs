@@ -53,7 +53,7 @@ namespace ColorCube
 
             Camera.main.transform.parent = null;
 
-            Destroy((transform.parent.gameObject));
+            Destroy(transform.parent.gameObject);
         }
     }
 }

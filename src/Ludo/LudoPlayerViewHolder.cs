@@ -60,9 +60,8 @@ namespace Ludo
 
         public void SetPlayerChips(double chips)
         {
-            var ludoChips = (float) chips;
             // The sprite tag draws the first sprite of the text's sprite asset before the amount.
-            playerChips.text = $"<sprite=0> {ludoChips}";
+            playerChips.text = $"<sprite=0> {(float) chips}";
         }
 
         public void SetColor(Color color)

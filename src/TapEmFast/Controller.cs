@@ -49,9 +49,8 @@ namespace TapEmFast
             {
                 UiManager.Instance.waitingRoomUI.SetActive(false);
             }
-            bool tapped = false;
             // A press on a UI button (pause, sound) is no tap.
-            tapped = Input.GetMouseButtonDown(0) && !EventSystem.current.IsPointerOverGameObject();
+            bool tapped = Input.GetMouseButtonDown(0) && !EventSystem.current.IsPointerOverGameObject();
             // Taps count only while the game runs and no miss has happened yet.
             if (UiManager.Instance.isGameRunning && tapped && play )
             {
@@ -141,16 +140,16 @@ namespace TapEmFast
         public void getint()
         {
 
-            int dint = Random.Range(0, Turns.Count);
-            if (presentturn == dint)
+            int turn = Random.Range(0, Turns.Count);
+            if (presentturn == turn)
             {
                 getint();
             }
             else
             {
              
-                presentturn = dint;
-                Turns[dint].SetActive(true);
+                presentturn = turn;
+                Turns[turn].SetActive(true);
             }
         }
 
