@@ -310,11 +310,11 @@ public static class CarRaceExample
         PlayerPrefs.SetInt("Highscore", 50);
         var s = Build("Waiting");
         string State() => Contexts.sharedInstance.scoreGames.roomEntity.gameState.value;
-        WriteLine("-- job 1: the room is not running yet");
+        WriteLine("-- the room is not running yet");
         Program.Frames(1);
         WriteLine($"1 s in, room \"{State()}\": waiting room {s.WaitingRoom.activeSelf}, main menu {s.MainMenu.activeSelf}, gameplay UI {s.GamePlayUI.activeSelf}");
 
-        WriteLine("-- job 8: the main menu while waiting (StartScript)");
+        WriteLine("-- the main menu while waiting (StartScript)");
         var first = s.StartMenu.First;
         s.StartMenu.SelectLevel();
         WriteLine($"select level: menus {Lit(first)}, info {s.StartMenu.Info.activeSelf}");
@@ -323,7 +323,7 @@ public static class CarRaceExample
         s.StartMenu.QuitGame();
         WriteLine($"1.5 s: info {s.StartMenu.Info.activeSelf}; back: menus {Lit(first)}; quit: Application.Quit calls {Application.quitCount}");
 
-        WriteLine("-- job 7: sound and settings (main menu options)");
+        WriteLine("-- sound and settings (main menu options)");
         s.StartMenu.Option();
         Step();
         var set = s.Setting;
@@ -359,7 +359,7 @@ public static class CarRaceExample
                   $"mixer Master {s.MixerValue("Master")} SFX {s.MixerValue("SFX")}, SFX icons on/off {Lit(new[] { s.OnOff.onSFX, s.OnOff.offSFX })}");
         s.StartMenu.Back();
 
-        WriteLine("-- job 1: the server sets the room \"Running\"");
+        WriteLine("-- the server sets the room \"Running\"");
         s.Server.SetRoomVariable(s.Configs.roomName, "gameState", "Running");
         Step();
         WriteLine($"room \"{State()}\": waiting room {s.WaitingRoom.activeSelf}, gameplay UI {s.GamePlayUI.activeSelf}, timer {s.TimerText.text}");
@@ -368,7 +368,7 @@ public static class CarRaceExample
         s.Server.SetRoomVariable(s.Configs.roomName, "gameState", "Running");
         Program.Frames(1);
         WriteLine($"1 s later: timer {ticked}; \"Running\" again, 1 s later: timer {s.TimerText.text}");
-        WriteLine("-- job 1: Play loads level1 in the running room");
+        WriteLine("-- Play loads level1 in the running room");
         s.Ui.play();
         Program.Frames(0.5f);
         WriteLine($"0.5 s in: gameplay UI {s.GamePlayUI.activeSelf}");
@@ -377,7 +377,7 @@ public static class CarRaceExample
         Program.Frames(1);
         WriteLine($"1 s later: timer {s.TimerText.text}");
 
-        WriteLine("-- job 2: driving");
+        WriteLine("-- driving");
         s.Ui.StartGame();
         Input.acceleration = new Vector3(1, 0, 0);
         Drive(s, 1);
@@ -391,7 +391,7 @@ public static class CarRaceExample
         WriteLine($"11.2 s: car x {X(s)}, score {s.ScoreText.text}, spawned: {string.Join(", ", spawned)}");
         Input.acceleration = default;
 
-        WriteLine("-- job 3: pickups");
+        WriteLine("-- pickups");
         s.Hit(s.Player, s.OnRoad("coin"));
         Drive(s, 0.1f);
         WriteLine($"coin: coins {CoinsScript.Coins}, score {s.ScoreText.text}, coin sound {s.CoinSound.isPlaying}, server got {Last(s)}");
@@ -417,11 +417,11 @@ public static class CarRaceExample
         Drive(s, 10);
         WriteLine($"10 s: x{s.Car.coinsdouble}, difficulty {s.Score.difficultyLevel}, bar time back to {s.DoubleBar.time}");
 
-        WriteLine("-- job 4: level up");
+        WriteLine("-- level up");
         Drive(s, 30);
         WriteLine($"score {s.ScoreText.text}");
 
-        WriteLine("-- job 5: crash and game over");
+        WriteLine("-- crash and game over");
         float speed = s.Track.speed;
         s.Hit(s.CarBody, s.OnRoad("Enemy Car"));
         Step();
@@ -436,7 +436,7 @@ public static class CarRaceExample
         Program.Frames(17);
         WriteLine($"20 s: track speed {s.Track.speed:F2}");
 
-        WriteLine("-- job 6: shops");
+        WriteLine("-- shops");
         s.GameOver.ShopMenu();
         Step();
         WriteLine($"shop {s.ShopPanel.activeSelf}: {Shops(s)}");
@@ -449,7 +449,7 @@ public static class CarRaceExample
         s.GameOver.BackButton();
         WriteLine($"back: game over panel {s.GameOverPanel.activeSelf}, shop {s.ShopPanel.activeSelf}");
 
-        WriteLine("-- job 8: pause and menus (the next round)");
+        WriteLine("-- pause and menus (the next round)");
         s.Ui.ButtonsLevel(CarRaceScene.Name);
         Program.Frames(0.6f);
         s.Ui.StartGame();
@@ -482,7 +482,7 @@ public static class CarRaceExample
         WriteLine($"level button: level1 again, timer {s.TimerText.text}");
         s.Ui.StartGame();
 
-        WriteLine("-- job 10: clean-up colliders");
+        WriteLine("-- clean-up colliders");
         var byTag = new[] { "Enemy Car", "coin", "Double", "Magnet", "shield", "objectDestroy" }.Select(s.OnRoad).ToList();
         var rock = Child(null, "Rock");
         foreach (var g in byTag.Append(rock)) s.Hit(s.Destroyer, g);
@@ -498,12 +498,12 @@ public static class CarRaceExample
         s.Hit(s.Shield, enemy);
         s.Hit(s.Shield, coin);
         Step();
-        WriteLine($"shield collider: enemy car removed {!enemy}, coin kept {(bool)coin}, game over {s.Ui.gameOver}; (the magnet field: job 3)");
+        WriteLine($"shield collider: enemy car removed {!enemy}, coin kept {(bool)coin}, game over {s.Ui.gameOver}");
         s.Hit(s.Player, coin);
         Step();
         WriteLine($"this round's first coin: coins {CoinsScript.Coins}, server got {Last(s)}");
 
-        WriteLine("-- job 5: the round timer runs out");
+        WriteLine("-- the round timer runs out");
         Drive(s, 110, 0.5f);
         WriteLine($"timer {s.TimerText.text}: game over {s.Ui.gameOver}");
         Drive(s, 10, 0.5f);
@@ -512,9 +512,9 @@ public static class CarRaceExample
                   $"(last {Last(s)}), PlayerPrefs coin {PlayerPrefs.GetInt("coin")}, Highscore {PlayerPrefs.GetInt("Highscore")}");
         Program.Frames(3);
         s.GameOver.ShopMenu();
-        WriteLine($"3 s later: game over canvas {s.GameOverCanvas.enabled}; shop again (job 6): {Shops(s)}");
+        WriteLine($"3 s later: game over canvas {s.GameOverCanvas.enabled}; shop again: {Shops(s)}");
 
-        WriteLine("-- job 9: quit to lobby");
+        WriteLine("-- quit to lobby");
         s.Menu.GameQuit();
         Program.Frames(0.2f);
         WriteLine($"server got {s.Server.Received.OfType<LeaveRoomRequest>().Count()} LeaveRoomRequest; users in the room: {s.Room.UserList.Count}");

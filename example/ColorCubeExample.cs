@@ -119,7 +119,7 @@ public static class ColorCubeExample
         PlayerLoop.Frame(0.1f);
         Program.Frames(0.5f);
         GameObject box0 = s.Boxes[0], box1 = s.Boxes[1], box2 = s.Boxes[2];
-        Console.WriteLine($"-- job 4: clicks (boxes start {ColorCubeScene.ColorOf(box0)})");
+        Console.WriteLine($"-- clicks (boxes start {ColorCubeScene.ColorOf(box0)})");
         s.Click(box0);
         Show(s, "click Box0");
         s.ChangeSound.Stop();
@@ -128,7 +128,7 @@ public static class ColorCubeExample
         s.Click(box1);
         Show(s, "click Box1");
 
-        Console.WriteLine("-- job 5: contacts");
+        Console.WriteLine("-- contacts");
         s.ChangeSound.Stop();
         ColorCubeScene.Trigger(box1, s.Success);
         Console.WriteLine($"ghost Box1 meets \"success\": game over {s.Menu.isGameover}");
@@ -145,7 +145,7 @@ public static class ColorCubeExample
         Console.WriteLine($"next frame: cube there {(bool)s.Cube}, Wall1 there {(bool)s.Wall1}, Wall2 there {(bool)s.Wall2}, explosion shown {s.Explosion.activeInHierarchy}");
         Console.WriteLine("server received: " + string.Join(", ", s.Scores.Select(m => $"ScoreGameOver {m}")));
 
-        Console.WriteLine("-- job 5: next round, a solid collision");
+        Console.WriteLine("-- next round, a solid collision");
         SceneManager.LoadScene(ColorCubeScene.Name);
         Program.Frames(0.6f);
         ColorCubeScene.Collide(s.Boxes[0], s.SolidWall);

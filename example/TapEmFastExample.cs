@@ -202,7 +202,7 @@ public static class TapEmFastExample
     {
         var s = Build("Waiting");
         PlayerLoop.Frame(0.1f);
-        Console.WriteLine("-- job 1 and 2: start");
+        Console.WriteLine("-- start");
         Console.WriteLine($"waiting room shown: {s.WaitingRoom.activeSelf}, camera colour {s.Camera.backgroundColor}, outer circle {s.OuterCircle.color}");
         Program.Frames(1.1f);
         Console.WriteLine($"1.2 s, room \"Waiting\" -> waiting room shown: {s.WaitingRoom.activeSelf}, game running: {s.Ui.isGameRunning}");
@@ -210,12 +210,12 @@ public static class TapEmFastExample
         PlayerLoop.Frame(0.1f);
         Console.WriteLine($"room \"Running\" -> waiting room shown: {s.WaitingRoom.activeSelf}, game running: {s.Ui.isGameRunning}");
 
-        Console.WriteLine("-- job 2: the plane orbits the centre");
+        Console.WriteLine("-- the plane orbits the centre");
         float before = s.PlaneAngle, speed = s.Plane.speed;
         Program.Frames(1f);
         Console.WriteLine($"speed {speed} deg/s: angle {before:F1} -> {s.PlaneAngle:F1} after 1 s");
 
-        Console.WriteLine("-- job 3: pause");
+        Console.WriteLine("-- pause");
         s.Press(s.PauseButton, s.Pause.PauseBtn);
         before = s.PlaneAngle;
         Program.Frames(1f);
@@ -223,7 +223,7 @@ public static class TapEmFastExample
         s.Press(s.ResumeButton, s.Pause.ResumeBtn);
         Console.WriteLine($"resumed: time scale {Time.timeScale}, pause screen {s.PauseScreen.activeSelf}; the presses were no miss: fail sound {s.FailSound.isPlaying}, game over {s.Ui.isGameover}");
 
-        Console.WriteLine("-- job 1: taps");
+        Console.WriteLine("-- taps");
         for (int i = 0; i < 2; i++)
         {
             var marker = s.ActiveTurn;
@@ -241,7 +241,7 @@ public static class TapEmFastExample
         s.Tap();
         Console.WriteLine($"a later tap: score {s.Score.text}, score messages {s.Scores.Count}, final ones {s.Scores.Count(m => m.over)}");
 
-        Console.WriteLine("-- job 3: menus");
+        Console.WriteLine("-- menus");
         s.Game.plane.SetActive(false);
         s.SoundMenu.buttonCLick();
         Console.WriteLine($"sound panel: {s.SoundPanel.activeSelf}");

@@ -61,7 +61,7 @@ namespace Games.Tests
         static string Shown(LudoPlayerViewHolder seat) => seat.GetComponent<CanvasGroup>().alpha == 1 ? seat.userName.text : null;
 
         [Fact]
-        public void Job1_TableStartsConnectsAndJoinsTheRoom()
+        public void TableStartsConnectsAndJoinsTheRoom()
         {
             var s = Start();
 
@@ -89,7 +89,7 @@ namespace Games.Tests
         [Theory]
         [InlineData(null, "Boy")]
         [InlineData("Girl", "Girl")]
-        public void Job2_RoomJoinedSendsCharacterAndHidesLoading(string saved, string sent)
+        public void RoomJoinedSendsCharacterAndHidesLoading(string saved, string sent)
         {
             if (saved != null) PlayerPrefs.SetString("Character", saved);
             var s = Start();
@@ -100,7 +100,7 @@ namespace Games.Tests
         }
 
         [Fact]
-        public void Job3_PlayersAreSeatedWithNameColourAndCharacter()
+        public void PlayersAreSeatedWithNameColourAndCharacter()
         {
             GameData.SelectedColor = LudoColor.Yellow;
             var s = Seated();
@@ -141,7 +141,7 @@ namespace Games.Tests
         }
 
         [Fact]
-        public void Job4_ServerMessagesReachTheTable()
+        public void ServerMessagesReachTheTable()
         {
             var s = Seated();
             Send("chips", LudoExample.Obj("chips", 500));
@@ -164,7 +164,7 @@ namespace Games.Tests
         }
 
         [Fact]
-        public void Job4_ErrorShowsToastAndOnlyBackToLobbyLeavesAfterTwoSeconds()
+        public void ErrorShowsToastAndOnlyBackToLobbyLeavesAfterTwoSeconds()
         {
             var s = Seated();
             Send("error", LudoExample.Obj("message", "Not your turn"));
@@ -214,7 +214,7 @@ namespace Games.Tests
         }
 
         [Fact]
-        public void Job5_BackToLobbyClicksAndLeavesTheRoom()
+        public void BackToLobbyClicksAndLeavesTheRoom()
         {
             var s = Seated();
             int sent = Server.Received.Count;
@@ -227,7 +227,7 @@ namespace Games.Tests
         }
 
         [Fact]
-        public void Job6_ConnectionRetryShowsNoInternetPanelResumeHidesIt()
+        public void ConnectionRetryShowsNoInternetPanelResumeHidesIt()
         {
             var s = Seated();
             Server.DropConnections();
@@ -240,7 +240,7 @@ namespace Games.Tests
         }
 
         [Fact]
-        public void Job7_SeatEventsReachTheSeats()
+        public void SeatEventsReachTheSeats()
         {
             var s = Seated();
             var token = s.seats[0].tokenViews[1].transform;
@@ -302,7 +302,7 @@ namespace Games.Tests
         }
 
         [Fact]
-        public void Job8_AssetGetsItsViewOnceUnderGamePlay()
+        public void AssetGetsItsViewOnceUnderGamePlay()
         {
             var s = Start();
             var e = Ludo.CreateEntity();
@@ -320,7 +320,7 @@ namespace Games.Tests
         }
 
         [Fact]
-        public void Job9_ColourToggleStoresItsColourAndOffKeepsIt()
+        public void ColourToggleStoresItsColourAndOffKeepsIt()
         {
             var s = Start();
             GameData.SelectedColor = LudoColor.Red;
@@ -334,7 +334,7 @@ namespace Games.Tests
         }
 
         [Fact]
-        public void Job10_TokenFromServerCloneAndValueEquality()
+        public void TokenFromServerCloneAndValueEquality()
         {
             var sfs = LudoExample.Obj("id", 2, "position", 30, "prevPosition", 26, "delayCount", 1);
             sfs.PutBool("move", true);
