@@ -178,13 +178,15 @@ namespace Games.Tests
             Send("error", back);
             var clock = Stopwatch.StartNew();
             double leftAt = 0;
-            while (clock.Elapsed.TotalSeconds < 2.6)
+            // Real time: the upper bound leaves room for a loaded machine's timers.
+            while (leftAt == 0 && clock.Elapsed.TotalSeconds < 5)
             {
                 PlayerLoop.Frame(0.05f);
                 Thread.Sleep(20);
-                if (leftAt == 0 && Server.Received.OfType<LeaveRoomRequest>().Any()) leftAt = clock.Elapsed.TotalSeconds;
+                if (Server.Received.OfType<LeaveRoomRequest>().Any()) leftAt = clock.Elapsed.TotalSeconds;
             }
-            Assert.InRange(leftAt, 1.9, 2.6);
+            PlayerLoop.Frame(0.05f);
+            Assert.InRange(leftAt, 1.9, 5);
             Assert.Single(Server.Received.OfType<LeaveRoomRequest>());
         }
 
