@@ -197,17 +197,17 @@ public static class LudoExample
         var ludo = Contexts.sharedInstance.ludo;
         void Send(string cmd, ISFSObject data) => s.server.SendExtensionResponse(Room, cmd, data);
         string Got(int from) => string.Join(", ", s.server.Received.Skip(from).Select(Req));
-        WriteLine("== 1. The table starts");
+        WriteLine("== The table starts");
         WriteLine($"Loading shows: {s.loading.panel.activeSelf} \"{s.loading.messageText.text}\"");
         Program.Frames(0.5f);
         var sfs = Contexts.sharedInstance.network.connection.value;
         WriteLine($"configs set: {ludo.hasConfigs}, pot text linked: {ludo.potAmount.value == s.controller.potAmount}, seats: {ludo.ludoSlots.value.Count}");
         WriteLine($"connected: {sfs.IsConnected}, in room {sfs.LastJoinedRoom?.Name}; server received: {Got(0)}");
 
-        WriteLine("== 2. Room joined (see SetUserVariables above)");
+        WriteLine("== Room joined (see SetUserVariables above)");
         WriteLine($"Loading shows: {s.loading.panel.activeSelf}; colour chosen: {GameData.SelectedColor}");
 
-        WriteLine("== 3. Players are seated");
+        WriteLine("== Players are seated");
         foreach (var (who, character, slot) in new[] { ("Alice", "Girl", 3), ("Bob", "Boy", 0), (s.MyName, null, 1) })
         {
             if (character != null)
@@ -221,7 +221,7 @@ public static class LudoExample
         Program.Frames(0.3f);
         for (int i = 0; i < 4; i++) WriteLine($"seat {i}: {Seen(s.seats[i])}");
 
-        WriteLine("== 4. Server messages");
+        WriteLine("== Server messages");
         Send("chips", Obj("chips", 500));
         Send("notification", Obj("text", "Alice rolled a six"));
         Send("user_leaved", Obj("username", "Bob"));
@@ -254,13 +254,13 @@ public static class LudoExample
         }
         WriteLine($"error with back_to_lobby -> toast \"{s.toast.messageText.text}\"; {clock.Elapsed.TotalSeconds:0.0} s later server received: {Got(sent)} (none for the plain error)");
 
-        WriteLine("== 5. Back to lobby");
+        WriteLine("== Back to lobby");
         sent = s.server.Received.Count;
         s.input.OnBackToLobbyClick();
         Program.Frames(0.2f);
         WriteLine($"heard:{s.Heard()}; click entities left: {ludo.GetEntities().Count(e => e.hasButtonClick)}; server received: {Got(sent)}");
 
-        WriteLine("== 6. Connection trouble");
+        WriteLine("== Connection trouble");
         s.server.DropConnections();
         PlayerLoop.Frame(0.1f);
         shown = $"{s.refs.noInternetPanel.activeSelf}";
@@ -268,7 +268,7 @@ public static class LudoExample
         PlayerLoop.Frame(0.1f);
         WriteLine($"no-internet panel shows on retry: {shown}, on resume: {s.refs.noInternetPanel.activeSelf}");
 
-        WriteLine("== 7. Seat events");
+        WriteLine("== Seat events");
         var me = s.seats[0];
         var token = me.tokenViews[1].transform;
         token.position = new Vector3(5, 5, 0);
@@ -290,7 +290,7 @@ public static class LudoExample
         me.StopProgress();
         WriteLine($"StopProgress -> turn highlight: {me.turnHighlightIndicator.activeSelf}");
 
-        WriteLine("== 8. Views");
+        WriteLine("== Views");
         var viewer = ludo.CreateEntity();
         viewer.AddPlayerId("Watcher");
         viewer.AddPlayerName("Watcher");
@@ -299,13 +299,13 @@ public static class LudoExample
         var view = (LudoPlayerViewHolder)viewer.view.value;
         WriteLine($"Asset {SeatViewPath} -> {view.name} under {view.transform.parent.name}, showing \"{view.userName.text}\"");
 
-        WriteLine("== 9. Character colour");
+        WriteLine("== Character colour");
         s.greenToggle.isOn = true;
         shown = $"{GameData.SelectedColor}{s.Heard()}";
         s.greenToggle.isOn = false;
         WriteLine($"green toggle on -> selected {shown}; off -> {GameData.SelectedColor}{s.Heard()}");
 
-        WriteLine("== 10. Token rules (Token.cs)");
+        WriteLine("== Token rules (Token.cs)");
         var data = Obj("id", 2, "position", 30, "prevPosition", 26);
         var plain = Token.FromSfsObject(data);
         data.PutSFSObject("hintData", Obj("position", 34, "prevPosition", 30, "killTokenId", 3, "killPlayerId", "Bob"));
@@ -315,7 +315,7 @@ public static class LudoExample
         var clone = (Token)hinted.Clone();
         WriteLine($"slot 2, position 30 -> global {plain.GetGlobalPosition(2)}; clone equals: {clone.EqualsValues(hinted)}, shares hintData: {clone.hintData == hinted.hintData}");
 
-        WriteLine("== 7. (offline) The seat countdown is hidden");
+        WriteLine("== (offline) The seat countdown is hidden");
         s.server.Stop();
         PlayerLoop.Reset();
         Contexts.sharedInstance = new Contexts();
