@@ -281,12 +281,6 @@ namespace UnityEngine
                 if (ReferenceEquals(c.owner, this) && c.methodName == methodName) c.done = true;
         }
 
-        public void StopCoroutine(IEnumerator routine)
-        {
-            foreach (var c in PlayerLoop.coroutines)
-                if (ReferenceEquals(c.owner, this) && ReferenceEquals(c.routine, routine)) c.done = true;
-        }
-
         public void StopCoroutine(Coroutine routine)
         {
             if (routine != null) routine.done = true;
